@@ -114,7 +114,7 @@ namespace SSMSettingTool.Utility
                 if (!File.Exists(fixName))
                     File.Copy(path, fixName);
                 //Zipファイルの解凍処理を実施
-                using (ZipFile zip1 = Ionic.Zip.ZipFile.Read(fixName, System.Text.Encoding.Default))
+                using (ZipFile zip1 = Ionic.Zip.ZipFile.Read(fixName, new ReadOptions { Encoding = System.Text.Encoding.Default }))
                 {
                     if (zip1 == null)
                     {

@@ -48,7 +48,7 @@ namespace SSMSettingTool.Manager
         /// <param name="level">TraceLevel：ログ出力レベル</param>
         /// <param name="type">ログ出力タイプ</param>
         /// <param name="msg">メッセージ</param>
-        public void WriteLog(TraceLevel level, LogTypes type, string msg, bool ctrl)
+        public void WriteLog(TraceLevel level, LogTypes type, string msg, bool ctrl = false)
         {
             try
             {

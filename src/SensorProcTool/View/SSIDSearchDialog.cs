@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Threading;
-using SSMSettingTool.Model;
 using SSMSettingTool.Navigator;
 using SSMSettingTool.Manager;
 using SSMSettingTool.Utility;
-using SSMSettingTool.CommonArea;
 
 namespace SSMSettingTool.View
 {

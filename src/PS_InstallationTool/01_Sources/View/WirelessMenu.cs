@@ -5,7 +5,6 @@ using System.Timers;
 using System.Threading;
 using System.Windows.Forms;
 
-using SSMSettingTool.Content;
 using SSMSettingTool.Manager;
 using SSMSettingTool.Navigator;
 using SSMSettingTool.Utility;

@@ -325,7 +325,7 @@ namespace SSMSettingTool.View
             }
 
             // IPアドレスの入力チェック
-            if ((sr[3].Length < 6) || sr[2].Length > 15)
+            if ((sr[3].Length < 6) || sr[3].Length > 15)
             {
                 return "初期設定ファイルのIPアドレスが不正です。";
             }

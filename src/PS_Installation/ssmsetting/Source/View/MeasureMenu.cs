@@ -6,7 +6,6 @@ using System.Configuration;
 using SSMSettingTool.Navigator;
 using SSMSettingTool.Manager;
 using SSMSettingTool.Utility;
-using SSMSettingTool.EventParam;
 
 namespace SSMSettingTool.View
 {

@@ -154,7 +154,7 @@ namespace SSMSettingTool.View
                     //ソフトバージョンアップモードに移行
                     if ( status )
                     {
-                        string ret = sensormgr.SensorInstruct ( ConstValue.C_COMMAND_ORDER , ConstValue.OpTransitionFUpW , string.Empty );
+                        int ret = sensormgr.SensorInstruct ( ConstValue.C_COMMAND_ORDER , ConstValue.OpTransitionFUpW , string.Empty );
                         if ( ConstValue.C_GET_NORMAL == ret )
                         {
                             UpdateProgress ( 5 );
@@ -184,7 +184,7 @@ namespace SSMSettingTool.View
                     //ソフトバージョンアップモードへ移行
                     if ( status )
                     {
-                        string ret = sensormgr.SensorInstruct ( ConstValue.C_COMMAND_ORDER , ConstValue.OpTransitionFUp , string.Empty );
+                        int ret = sensormgr.SensorInstruct ( ConstValue.C_COMMAND_ORDER , ConstValue.OpTransitionFUp , string.Empty );
                         if ( ConstValue.C_GET_NORMAL == ret )
                         {
                             UpdateProgress ( 45 );
@@ -293,7 +293,7 @@ namespace SSMSettingTool.View
                     //ソフトバージョンアップモードに移行
                     if ( status )
                     {
-                        string ret = sensormgr.SensorInstruct ( ConstValue.C_COMMAND_ORDER , ConstValue.OpTransitionFUpW , string.Empty );
+                        int ret = sensormgr.SensorInstruct ( ConstValue.C_COMMAND_ORDER , ConstValue.OpTransitionFUpW , string.Empty );
                         if ( ConstValue.C_GET_NORMAL == ret )
                         {
                             Thread.Sleep ( wait );
@@ -313,7 +313,7 @@ namespace SSMSettingTool.View
                         }
                     }
                     UpdateProgress ( 90 );
-                    string getdata = sensormgr.SensorInstruct ( ConstValue.C_COMMAND_ORDER , ConstValue.OpReset , string.Empty );
+                    int getdata = sensormgr.SensorInstruct ( ConstValue.C_COMMAND_ORDER , ConstValue.OpReset , string.Empty );
                     if ( ConstValue.C_GET_NORMAL == getdata )
                     {
                         Thread.Sleep ( wait );
