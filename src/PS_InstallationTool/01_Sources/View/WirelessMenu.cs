@@ -594,7 +594,7 @@ namespace SSMSettingTool.View
             else
                 this.PassPhraseTextBox.MaxLength = this.hexMaxtbl[index];
             this.PassPhraseTextBox.Text = String.Empty;
-            if (PassPhrase != String.Empty)
+            if (!String.IsNullOrEmpty(PassPhrase))
                 this.PassPhraseTextBox.Text = PassPhrase;
             this.PassPhraseTextBox.Update();
             IsRegist();
