@@ -40,10 +40,10 @@ namespace SSMSettingTool.View
             // Part1TextBox
             // 
             this.Part1TextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.Part1TextBox.Location = new System.Drawing.Point(3, 3);
+            this.Part1TextBox.Location = new System.Drawing.Point(1, 2);
             this.Part1TextBox.MaxLength = 3;
             this.Part1TextBox.Name = "Part1TextBox";
-            this.Part1TextBox.Size = new System.Drawing.Size(31, 12);
+            this.Part1TextBox.Size = new System.Drawing.Size(32, 12);
             this.Part1TextBox.TabIndex = 0;
             this.Part1TextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.Part1TextBox.TextChanged += new System.EventHandler(this.PartTextBox_TextChanged);
@@ -51,20 +51,20 @@ namespace SSMSettingTool.View
             // 
             // Dot1Label
             // 
-            this.Dot1Label.Location = new System.Drawing.Point(34, 3);
+            this.Dot1Label.Location = new System.Drawing.Point(33, 0);
             this.Dot1Label.Name = "Dot1Label";
-            this.Dot1Label.Size = new System.Drawing.Size(8, 12);
+            this.Dot1Label.Size = new System.Drawing.Size(8, 17);
             this.Dot1Label.TabIndex = 1;
             this.Dot1Label.Text = ".";
-            this.Dot1Label.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.Dot1Label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // Part2TextBox
             // 
             this.Part2TextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.Part2TextBox.Location = new System.Drawing.Point(42, 3);
+            this.Part2TextBox.Location = new System.Drawing.Point(41, 2);
             this.Part2TextBox.MaxLength = 3;
             this.Part2TextBox.Name = "Part2TextBox";
-            this.Part2TextBox.Size = new System.Drawing.Size(31, 12);
+            this.Part2TextBox.Size = new System.Drawing.Size(32, 12);
             this.Part2TextBox.TabIndex = 2;
             this.Part2TextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.Part2TextBox.TextChanged += new System.EventHandler(this.PartTextBox_TextChanged);
@@ -72,20 +72,20 @@ namespace SSMSettingTool.View
             // 
             // Dot2Label
             // 
-            this.Dot2Label.Location = new System.Drawing.Point(73, 3);
+            this.Dot2Label.Location = new System.Drawing.Point(73, 0);
             this.Dot2Label.Name = "Dot2Label";
-            this.Dot2Label.Size = new System.Drawing.Size(8, 12);
+            this.Dot2Label.Size = new System.Drawing.Size(8, 17);
             this.Dot2Label.TabIndex = 3;
             this.Dot2Label.Text = ".";
-            this.Dot2Label.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.Dot2Label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // Part3TextBox
             // 
             this.Part3TextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.Part3TextBox.Location = new System.Drawing.Point(81, 3);
+            this.Part3TextBox.Location = new System.Drawing.Point(81, 2);
             this.Part3TextBox.MaxLength = 3;
             this.Part3TextBox.Name = "Part3TextBox";
-            this.Part3TextBox.Size = new System.Drawing.Size(31, 12);
+            this.Part3TextBox.Size = new System.Drawing.Size(32, 12);
             this.Part3TextBox.TabIndex = 4;
             this.Part3TextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.Part3TextBox.TextChanged += new System.EventHandler(this.PartTextBox_TextChanged);
@@ -93,20 +93,20 @@ namespace SSMSettingTool.View
             // 
             // Dot3Label
             // 
-            this.Dot3Label.Location = new System.Drawing.Point(112, 3);
+            this.Dot3Label.Location = new System.Drawing.Point(113, 0);
             this.Dot3Label.Name = "Dot3Label";
-            this.Dot3Label.Size = new System.Drawing.Size(8, 12);
+            this.Dot3Label.Size = new System.Drawing.Size(8, 17);
             this.Dot3Label.TabIndex = 5;
             this.Dot3Label.Text = ".";
-            this.Dot3Label.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.Dot3Label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // Part4TextBox
             // 
             this.Part4TextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.Part4TextBox.Location = new System.Drawing.Point(120, 3);
+            this.Part4TextBox.Location = new System.Drawing.Point(121, 2);
             this.Part4TextBox.MaxLength = 3;
             this.Part4TextBox.Name = "Part4TextBox";
-            this.Part4TextBox.Size = new System.Drawing.Size(31, 12);
+            this.Part4TextBox.Size = new System.Drawing.Size(32, 12);
             this.Part4TextBox.TabIndex = 6;
             this.Part4TextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.Part4TextBox.TextChanged += new System.EventHandler(this.PartTextBox_TextChanged);

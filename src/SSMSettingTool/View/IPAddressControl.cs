@@ -27,6 +27,10 @@ namespace SSMSettingTool.View
         /// </summary>
         private TextBox[] partTextBoxes;
         /// <summary>
+        /// 区切りのドット表示ラベル(先頭から順)
+        /// </summary>
+        private Label[] dotLabels;
+        /// <summary>
         /// テキスト変更時のコールバック(登録キー毎)
         /// </summary>
         private Dictionary<string, Action> textChangedCallbacks = new Dictionary<string, Action>();
@@ -41,6 +45,11 @@ namespace SSMSettingTool.View
             InitializeComponent();
 
             this.partTextBoxes = new TextBox[] { this.Part1TextBox, this.Part2TextBox, this.Part3TextBox, this.Part4TextBox };
+            this.dotLabels = new Label[] { this.Dot1Label, this.Dot2Label, this.Dot3Label };
+
+            // 入力部分とドットは表示領域に合わせて並べる
+            this.Layout += new LayoutEventHandler(this.IPAddressControl_Layout);
+            this.PerformLayout();
         }
         #endregion
 
@@ -145,11 +154,12 @@ namespace SSMSettingTool.View
         /// <param name="readOnly">true=編集不可 false=編集可</param>
         public void SetReadOnly(bool readOnly)
         {
+            this.BackColor = readOnly ? System.Drawing.SystemColors.Control : System.Drawing.SystemColors.Window;
             foreach (TextBox tb in this.partTextBoxes)
             {
                 tb.ReadOnly = readOnly;
+                tb.BackColor = this.BackColor;
             }
-            this.BackColor = readOnly ? System.Drawing.SystemColors.Control : System.Drawing.SystemColors.Window;
         }
 
         /// <summary>
@@ -173,6 +183,29 @@ namespace SSMSettingTool.View
         #endregion
 
         #region イベントハンドラ
+        /// <summary>
+        /// レイアウトイベント。4つの入力部分とドットを表示領域の幅いっぱいに並べ、それぞれ高さの中央に置く。
+        /// </summary>
+        /// <param name="sender">IPアドレス入力コントロール</param>
+        /// <param name="e">イベント引数</param>
+        private void IPAddressControl_Layout(object sender, LayoutEventArgs e)
+        {
+            int dotWidth = this.Dot1Label.Width;
+            int partWidth = (this.ClientSize.Width - dotWidth * this.dotLabels.Length) / this.partTextBoxes.Length;
+            int top = (this.ClientSize.Height - this.Part1TextBox.Height) / 2;
+            int x = (this.ClientSize.Width - dotWidth * this.dotLabels.Length - partWidth * this.partTextBoxes.Length) / 2;
+            for (int i = 0; i < this.partTextBoxes.Length; i++)
+            {
+                this.partTextBoxes[i].SetBounds(x, top, partWidth, this.partTextBoxes[i].Height);
+                x += partWidth;
+                if (i < this.dotLabels.Length)
+                {
+                    this.dotLabels[i].SetBounds(x, 0, dotWidth, this.ClientSize.Height);
+                    x += dotWidth;
+                }
+            }
+        }
+
         /// <summary>
         /// 入力部分のキー入力イベント。数字と制御キー(BackSpace等)以外は入力させない。
         /// </summary>
