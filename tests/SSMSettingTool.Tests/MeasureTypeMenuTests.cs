@@ -9,6 +9,7 @@ using Xunit;
 /// <summary>
 /// 計測タイプ設定画面のテスト（スタンドインセンサーが DebugFrame.config で接続されていること）
 /// </summary>
+[Collection("StandInSensor")]
 public class MeasureTypeMenuTests
 {
     [Fact]

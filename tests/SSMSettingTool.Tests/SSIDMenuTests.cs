@@ -9,6 +9,7 @@ using SSMSettingTool.ViewControl;
 using Xunit;
 
 /// <summary>SSID選択画面: 一覧表示、選択、戻る</summary>
+[Collection("StandInSensor")]
 public class SSIDMenuTests : IDisposable
 {
     private readonly Form form = new Form();

@@ -32,7 +32,12 @@ public class UnpluggedProbe : MarshalByRefObject
     public int USBConnectInfo() { return new SensorCommunicator(new LogManager()).USBConnectInfo(); }
 }
 
-public class SensorCommunicatorTests : IClassFixture<StandInSensor>
+/// <summary>代役センサーを共有するテストの集まり</summary>
+[CollectionDefinition("StandInSensor")]
+public class StandInSensorCollection : ICollectionFixture<StandInSensor> { }
+
+[Collection("StandInSensor")]
+public class SensorCommunicatorTests
 {
     private readonly StandInSensor standIn;
     private readonly SensorCommunicator communicator = new SensorCommunicator(new LogManager());
