@@ -86,4 +86,23 @@ public class MainFormTests
             using (new MainForm(ref again)) { Assert.False(again); }
         });
     }
+
+    [Fact]
+    public void ExitFromADialogEndsTheProgram()
+    {
+        Sta.Run(() =>
+        {
+            bool error = false;
+            var form = new MainForm(ref error);
+            form.Shown += (s, e) => form.BeginInvoke((MethodInvoker)(() =>
+            {
+                // ProgressDialog の「終了」と同じく、モーダルダイアログの中から Application.Exit
+                var dialog = new SSMSettingTool.View.CommonDialog(SSMSettingTool.Navigator.ViewIds.SoftVersionUp, new SSMSettingTool.Manager.LogManager(), NotifyResultTypes.RegistSuccess, string.Empty);
+                dialog.Shown += (s2, e2) => Application.Exit();
+                dialog.ShowDialog(form);
+            }));
+            Application.Run(form);
+            Assert.True(form.IsDisposed);
+        });
+    }
 }

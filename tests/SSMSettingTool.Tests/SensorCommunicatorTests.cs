@@ -18,7 +18,13 @@ public class StandInSensor : IDisposable
     public readonly SimulatedSensor Sensor = new SimulatedSensor(new[] { "id=ABCDEF123456", "ap=MyHomeAP:05:passphrase1", "ap=Office:03:officepass:6:40:0130" });
     /// <summary>F/Wファイルの置き場 (DecompressZIP が zip 内のフォルダごと解凍した形)</summary>
     public static readonly string FWDir = ConstValue.AppDataPath + System.Configuration.ConfigurationSettings.AppSettings["FWData"] + "\\unzipped";
-    public StandInSensor() { Sensor.Publish(50611); }
+    public StandInSensor()
+    {
+        // 前回の解凍結果が残っていると、そちらのファイルが使われる
+        string fwData = Path.GetDirectoryName(FWDir.Replace('\\', '/'));
+        if (Directory.Exists(fwData)) Directory.Delete(fwData, true);
+        Sensor.Publish(50611);
+    }
     public void Dispose()
     {
         Sensor.Dispose();

@@ -10,6 +10,8 @@ namespace SSMSettingTool.View
         private System.Windows.Forms.Label ModelLabel;
         /// <summary>バージョン表示ラベル</summary>
         private System.Windows.Forms.Label VersionLabel;
+        /// <summary>終了待ちタイマー（ダイアログからの終了要求後にメイン画面を閉じる）</summary>
+        private System.Windows.Forms.Timer ExitTimer;
 
         /// <summary>
         /// 必要なデザイナー変数です。
@@ -28,6 +30,8 @@ namespace SSMSettingTool.View
             this.ViewPanel = new System.Windows.Forms.Panel();
             this.ModelLabel = new System.Windows.Forms.Label();
             this.VersionLabel = new System.Windows.Forms.Label();
+            this.components = new System.ComponentModel.Container();
+            this.ExitTimer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // MenuLabel
@@ -64,6 +68,11 @@ namespace SSMSettingTool.View
             this.VersionLabel.Name = "VersionLabel";
             this.VersionLabel.Size = new System.Drawing.Size(0, 12);
             this.VersionLabel.TabIndex = 3;
+            // 
+            // ExitTimer
+            // 
+            this.ExitTimer.Interval = 100;
+            this.ExitTimer.Tick += new System.EventHandler(this.ExitTimer_Tick);
             // 
             // MainForm
             // 

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -128,7 +130,34 @@ namespace SSMSettingTool.View
         /// <param name="e">イベント引数</param>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // ダイアログ表示中の Application.Exit では、ダイアログを閉じてからメイン画面を閉じる
+            // （Mono ではダイアログの中の終了要求でメイン画面のメッセージループが終わらないため）
+            if (e.CloseReason == CloseReason.ApplicationExitCall && Application.OpenForms.Count > 1)
+            {
+                e.Cancel = true;
+                foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    if (form != this)
+                    {
+                        form.Close();
+                    }
+                }
+                this.ExitTimer.Start();
+                return;
+            }
+
             this.navigator.FormClosing_SettingLogWrite();
+        }
+
+        /// <summary>
+        /// ダイアログが閉じた後にメイン画面を閉じます。
+        /// </summary>
+        /// <param name="sender">イベント発生オブジェクト</param>
+        /// <param name="e">イベント引数</param>
+        private void ExitTimer_Tick(object sender, EventArgs e)
+        {
+            this.ExitTimer.Stop();
+            this.Close();
         }
 
         #endregion
