@@ -98,7 +98,9 @@ public class MainFormTests
             {
                 // ProgressDialog の「終了」と同じく、モーダルダイアログの中から Application.Exit
                 var dialog = new SSMSettingTool.View.CommonDialog(SSMSettingTool.Navigator.ViewIds.SoftVersionUp, new SSMSettingTool.Manager.LogManager(), NotifyResultTypes.RegistSuccess, string.Empty);
-                dialog.Shown += (s2, e2) => Application.Exit();
+                var exit = new System.Windows.Forms.Timer { Interval = 100 };
+                exit.Tick += (s2, e2) => { exit.Stop(); Application.Exit(); };
+                dialog.Shown += (s2, e2) => exit.Start();
                 dialog.ShowDialog(form);
             }));
             Application.Run(form);
