@@ -109,7 +109,7 @@ namespace SSMSettingTool.Utility
                 }
                 Directory.CreateDirectory(decompressPath);
                 //ファイル名
-                string fixName = path.Replace(".dat", ".zip");
+                string fixName = Path.ChangeExtension(path, ".zip");
                 //拡張子をzipにしたファイルを作成
                 if (!File.Exists(fixName))
                     File.Copy(path, fixName);

@@ -157,64 +157,64 @@ namespace SSMSettingTool.Manager
                     sw.WriteLine("センサID,=\"{0}\"", mng.SensorID);
 
 
-                    mng.ServerAddress = mng.ServerAddress.Substring(0, 3)
+                    string serverAddress = ConstValue.C_SERVER_ADDRTYPE_URL == new UtilityTools(this).GetServerAddrType(mng.BodyFirmwareVersion) ? mng.ServerAddress : mng.ServerAddress.Substring(0, 3)
                         + "."
                         + mng.ServerAddress.Substring(3, 3)
                         + "."
                         + mng.ServerAddress.Substring(6, 3)
                         + "."
                         + mng.ServerAddress.Substring(9, 3);
-                    sw.WriteLine("サーバアドレス,=\"{0}\"", mng.ServerAddress);
+                    sw.WriteLine("サーバアドレス,=\"{0}\"", serverAddress);
 
 
                     sw.WriteLine("設定状態,=\"{0}\"", (mng.IsWps == ConstValue.C_WPS_SETTING) ? "WPS" : "PC");
                     sw.WriteLine("DHCP(IP),=\"{0}\"", (mng.IsDHCP == ConstValue.C_VALID_DHCP) ? "ON" : "OFF");
 
 
-                    mng.IpAddress = mng.IpAddress.Substring(0, 3)
+                    string ipAddress = mng.IpAddress.Substring(0, 3)
                         + "."
                         + mng.IpAddress.Substring(3, 3)
                         + "."
                         + mng.IpAddress.Substring(6, 3)
                         + "."
                         + mng.IpAddress.Substring(9, 3);
-                    sw.WriteLine("IPアドレス,=\"{0}\"", mng.IpAddress);
+                    sw.WriteLine("IPアドレス,=\"{0}\"", ipAddress);
 
 
-                    mng.SubNetMask = mng.SubNetMask.Substring(0, 3)
+                    string subNetMask = mng.SubNetMask.Substring(0, 3)
                         + "."
                         + mng.SubNetMask.Substring(3, 3)
                         + "."
                         + mng.SubNetMask.Substring(6, 3)
                         + "."
                         + mng.SubNetMask.Substring(9, 3);
-                    sw.WriteLine("サブネットマスク,=\"{0}\"", mng.SubNetMask);
+                    sw.WriteLine("サブネットマスク,=\"{0}\"", subNetMask);
 
 
-                    mng.DeffaultGateway = mng.DeffaultGateway.Substring(0, 3)
+                    string deffaultGateway = mng.DeffaultGateway.Substring(0, 3)
                         + "."
                         + mng.DeffaultGateway.Substring(3, 3)
                         + "."
                         + mng.DeffaultGateway.Substring(6, 3)
                         + "."
                         + mng.DeffaultGateway.Substring(9, 3);
-                    sw.WriteLine("デフォルトゲートウェイ,=\"{0}\"", mng.DeffaultGateway);
+                    sw.WriteLine("デフォルトゲートウェイ,=\"{0}\"", deffaultGateway);
 
 
                     sw.WriteLine("DHCP(DNS),=\"{0}\"", (mng.IsDNS == ConstValue.C_VALID_DNS) ? "ON" : "OFF");
 
 
-                    mng.DnsAddress = mng.DnsAddress.Substring(0, 3)
+                    string dnsAddress = mng.DnsAddress.Substring(0, 3)
                         + "."
                         + mng.DnsAddress.Substring(3, 3)
                         + "."
                         + mng.DnsAddress.Substring(6, 3)
                         + "."
                         + mng.DnsAddress.Substring(9, 3);
-                    sw.WriteLine("DNSアドレス,=\"{0}\"", mng.DnsAddress);
+                    sw.WriteLine("DNSアドレス,=\"{0}\"", dnsAddress);
 
 
-                    sw.WriteLine("SSID,=\"{0}\"", mng.Ssid);
+                    sw.WriteLine("SSID,=\"{0}\"", mng.Ssid.Replace("\0", string.Empty));
 
 
                     switch (mng.EncryptionType)

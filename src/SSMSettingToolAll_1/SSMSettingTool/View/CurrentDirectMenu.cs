@@ -480,7 +480,7 @@ namespace SSMSettingTool.View
             // 今回は小数点以下2位を返却する(3位以下を切り捨て)
             const int Pow = 2;
             double prec = Math.Pow(10, Pow);
-            double truncVal = Math.Floor(value * prec) / prec;
+            decimal truncVal = Math.Truncate((decimal)value * (decimal)prec) / (decimal)prec;
             
             // 値をチェックして「-0.00」と表示させる事が無いように調整する
             if (truncVal == 0)
