@@ -178,44 +178,7 @@ namespace SensorSimulator
         /// <param name="options">オプション (id= ip= url= fw= wver= type= dir= currents= ap=)</param>
         public SimulatedSensor(IEnumerable<string> options)
         {
-            SetText(katashiki, "SSM-SIMULATOR", (byte)' ');
-            SetText(fwVersion, "Ver1.000", (byte)' ');
-            SetText(wirelessVersion, "Ver1.000", (byte)' ');
-            SetFactoryState();
-
-            foreach (string option in options)
-            {
-                int eq = option.IndexOf('=');
-                string key = eq < 0 ? option : option.Substring(0, eq);
-                string value = eq < 0 ? string.Empty : option.Substring(eq + 1);
-                switch (key)
-                {
-                    case "id": SetText(sensorId, value, 0); break;
-                    case "ip":
-                        if (value.Length != 12 || !IsDigits(value)) throw new ArgumentException("ip= は12桁の数字です: " + value);
-                        SetText(serverIp, value, 0);
-                        break;
-                    case "url": SetText(serverUrl, value, 0); break;
-                    case "fw": SetText(fwVersion, value, (byte)' '); break;
-                    case "wver": SetText(wirelessVersion, value, (byte)' '); break;
-                    case "type": SetText(katashiki, value, (byte)' '); break;
-                    case "dir":
-                        if (value.Length != 4 || value.Trim('0', '1').Length != 0) throw new ArgumentException("dir= は0/1の4文字です: " + value);
-                        SetText(currentDirection, value, 0);
-                        break;
-                    case "currents":
-                        string[] values = value.Split(',');
-                        if (values.Length != 4) throw new ArgumentException("currents= は L1,L2,U,M です: " + value);
-                        for (int i = 0; i < 4; i++)
-                        {
-                            currents[i] = float.Parse(values[i], CultureInfo.InvariantCulture);
-                        }
-                        break;
-                    case "ap": accessPoints.Add(new AccessPoint(value, accessPoints.Count)); break;
-                    default: throw new ArgumentException("不明なオプションです: " + option);
-                }
-            }
-
+            Reset(options);
             frameData.handler += OnFrame;
         }
 
@@ -260,6 +223,56 @@ namespace SensorSimulator
         #endregion
 
         #region メソッド
+
+        /// <summary>
+        /// 作り直したのと同じく、コマンドラインと同じ key=value のオプションの状態にする (USB状態と公開はそのまま)
+        /// </summary>
+        /// <param name="options">オプション (id= ip= url= fw= wver= type= dir= currents= ap=)</param>
+        public void Reset(IEnumerable<string> options)
+        {
+            lock (sync)
+            {
+                SetText(katashiki, "SSM-SIMULATOR", (byte)' ');
+                SetText(fwVersion, "Ver1.000", (byte)' ');
+                SetText(wirelessVersion, "Ver1.000", (byte)' ');
+                SetFactoryState();
+                Array.Clear(currents, 0, currents.Length);
+                accessPoints.Clear();
+
+                foreach (string option in options)
+                {
+                    int eq = option.IndexOf('=');
+                    string key = eq < 0 ? option : option.Substring(0, eq);
+                    string value = eq < 0 ? string.Empty : option.Substring(eq + 1);
+                    switch (key)
+                    {
+                        case "id": SetText(sensorId, value, 0); break;
+                        case "ip":
+                            if (value.Length != 12 || !IsDigits(value)) throw new ArgumentException("ip= は12桁の数字です: " + value);
+                            SetText(serverIp, value, 0);
+                            break;
+                        case "url": SetText(serverUrl, value, 0); break;
+                        case "fw": SetText(fwVersion, value, (byte)' '); break;
+                        case "wver": SetText(wirelessVersion, value, (byte)' '); break;
+                        case "type": SetText(katashiki, value, (byte)' '); break;
+                        case "dir":
+                            if (value.Length != 4 || value.Trim('0', '1').Length != 0) throw new ArgumentException("dir= は0/1の4文字です: " + value);
+                            SetText(currentDirection, value, 0);
+                            break;
+                        case "currents":
+                            string[] values = value.Split(',');
+                            if (values.Length != 4) throw new ArgumentException("currents= は L1,L2,U,M です: " + value);
+                            for (int i = 0; i < 4; i++)
+                            {
+                                currents[i] = float.Parse(values[i], CultureInfo.InvariantCulture);
+                            }
+                            break;
+                        case "ap": accessPoints.Add(new AccessPoint(value, accessPoints.Count)); break;
+                        default: throw new ArgumentException("不明なオプションです: " + option);
+                    }
+                }
+            }
+        }
 
         /// <summary>
         /// DebugFrameData を 127.0.0.1:port の "DebugFrameData" として公開する

@@ -15,7 +15,9 @@ using Xunit;
 /// <summary>DebugFrame.config の DebugFrameUrl (127.0.0.1:50611) で代役センサーをプロセス内に1回公開する</summary>
 public class StandInSensor : IDisposable
 {
-    public readonly SimulatedSensor Sensor = new SimulatedSensor(new[] { "id=ABCDEF123456", "ap=MyHomeAP:05:passphrase1", "ap=Office:03:officepass:6:40:0130" });
+    /// <summary>既定のセンサー (画面のテストは終わりにこの状態へ戻す)</summary>
+    public static readonly string[] Options = { "id=ABCDEF123456", "ip=192000002010", "ap=MyHomeAP:05:passphrase1", "ap=Office:03:officepass:6:40:0130" };
+    public readonly SimulatedSensor Sensor = new SimulatedSensor(Options);
     /// <summary>F/Wファイルの置き場 (DecompressZIP が zip 内のフォルダごと解凍した形)</summary>
     public static readonly string FWDir = ConstValue.AppDataPath + System.Configuration.ConfigurationSettings.AppSettings["FWData"] + "\\unzipped";
     public StandInSensor()
