@@ -109,7 +109,7 @@ namespace SSMSettingTool.Utility
                 }
                 Directory.CreateDirectory(decompressPath);
                 //ファイル名
-                string fixName = Path.ChangeExtension(path, ".zip");
+                string fixName = Path.Combine(decompressPath, Path.GetFileName(Path.ChangeExtension(path, ".zip")));
                 //拡張子をzipにしたファイルを作成
                 if (!File.Exists(fixName))
                     File.Copy(path, fixName);
@@ -484,7 +484,7 @@ namespace SSMSettingTool.Utility
 
             string sWk = ( (char)0x00).ToString();
 
-            for (int iCnt = 0 ; iCnt < iChars - 1  ; iCnt++)
+            for (int iCnt = 0 ; iCnt < iChars  ; iCnt++)
             {
                 if (sValue.Substring(iCnt, 1) != sWk)
                 {

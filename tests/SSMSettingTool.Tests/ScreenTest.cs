@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -79,6 +81,23 @@ public abstract class ScreenTest : IDisposable
             Assert.True(DateTime.Now < until, "timeout");
             Application.DoEvents();
             Thread.Sleep(50);
+        }
+    }
+
+    /// <summary>初期設定ファイルをこの内容にして動かし、元に戻す</summary>
+    protected static void WithIniFile(string content, Action action)
+    {
+        string ini = ConstValue.AppDataPath + ConfigurationSettings.AppSettings["IniFileName"];
+        string saved = File.Exists(ini) ? File.ReadAllText(ini) : null;
+        Directory.CreateDirectory(ConstValue.AppDataPath);
+        File.WriteAllText(ini, content);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            if (saved == null) File.Delete(ini); else File.WriteAllText(ini, saved);
         }
     }
 

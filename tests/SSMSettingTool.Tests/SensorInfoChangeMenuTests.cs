@@ -1,5 +1,3 @@
-using System.Configuration;
-using System.IO;
 using System.Windows.Forms;
 using SSMSettingTool.Navigator;
 using SSMSettingTool.Utility;
@@ -14,11 +12,7 @@ public class SensorInfoChangeMenuTests : ScreenTest
     [Fact]
     public void RegistWritesIdAndIniServerAddressThenShowsThem()
     {
-        string ini = ConstValue.AppDataPath + ConfigurationSettings.AppSettings["IniFileName"];
-        string saved = File.Exists(ini) ? File.ReadAllText(ini) : null;
-        Directory.CreateDirectory(ConstValue.AppDataPath);
-        File.WriteAllText(ini, "SSMSetting\nA\n\n192.000.002.010\nexample.com\n");
-        try
+        WithIniFile("SSMSetting\nA\n\n192.000.002.010\nexample.com\n", () =>
         {
             Assert.True(navigator.Navigate(ViewIds.UsbDetecte, ViewIds.SensorInfoChange));
             Assert.Equal("192.000.002.010", Find<IPAddressControl>("ServerAddressTextBox").IpText);
@@ -31,10 +25,6 @@ public class SensorInfoChangeMenuTests : ScreenTest
             var held = Read(ConstValue.ReadSensorID, ConstValue.ReadServerAddress);
             Assert.Equal("XYZ000000042", held.SensorID);
             Assert.Equal("192000002010", held.ServerAddress);
-        }
-        finally
-        {
-            if (saved == null) File.Delete(ini); else File.WriteAllText(ini, saved);
-        }
+        });
     }
 }

@@ -185,7 +185,7 @@ namespace SSMSettingTool.View
                                     uploadFlag = true;
                                 }
                             }
-                            this.sensorVirsion = elements[1];
+                            if (elements.Length < 2) uploadFlag = true; else this.sensorVirsion = elements[1];
                         }
                     }
                     #endregion
@@ -213,7 +213,7 @@ namespace SSMSettingTool.View
                                     uploadFlag = true;
                                 }
                             }
-                            this.wirelessVirsion = elements[1];
+                            if (elements.Length < 2) uploadFlag = true; else this.wirelessVirsion = elements[1];
                         }
                     }
                     #endregion

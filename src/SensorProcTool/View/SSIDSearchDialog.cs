@@ -83,7 +83,7 @@ namespace SSMSettingTool.View
             // 画面更新用スレッド生成
             this.workerThread = new Thread(DisplayUpdate);
             this.workerThread.IsBackground = true;
-            workerThread.Start();
+            this.HandleCreated += (sender, e) => workerThread.Start();
         }
 
         /// <summary>
@@ -129,6 +129,7 @@ namespace SSMSettingTool.View
                         YesButton.Enabled = false;
                         NoButton.Enabled = true;
                         YesButton.Visible = false;
+                        NoButton.Visible = true;
                         NoButton.Text = "確認";
                         ConnectTestPictureBox.Visible = false;
                     }

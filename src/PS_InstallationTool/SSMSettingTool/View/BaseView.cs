@@ -394,6 +394,8 @@ namespace SSMSettingTool.View
                                 this.SensorID = sensorManager.SensorID;
                                 this.StopUsbMonitor = true;
 
+                                this.ExecSendServerAddress();
+
                                 string id = string.Empty;
                                 string addr = string.Empty;
                                 string result = this.ReadIniFile(ref id, ref addr);
@@ -406,8 +408,6 @@ namespace SSMSettingTool.View
                                     });
                                     return;
                                 }
-
-                                this.ExecSendServerAddress();
 
                                 //接続したセンサーにセンサーIDが未採番
                                 if (string.IsNullOrEmpty(this.sensorManager.SensorID) || this.IsSensorServerAddressEmptyOrInit())

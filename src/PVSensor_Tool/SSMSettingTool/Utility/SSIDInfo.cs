@@ -196,10 +196,10 @@ namespace SSMSettingTool.Utility
         {
             List<string> strList = new List<string>()
             {
-                this.ssid,
-                this.ch,
-                this.rssi,
-                this.baudRate
+                this.SSID,
+                this.Ch,
+                this.RSSI,
+                this.BaudRate
             };
             return strList;
         }

@@ -517,6 +517,12 @@ namespace SSMSettingTool.View
                     this.logManager.WriteLogMeasure(true, this.SensorManager);
                     break;
                 }
+
+                // 戻るボタンが押された場合のみ
+                if (this.exitCountUp)
+                {
+                    return;
+                }
             }
 
             // 測定電流1 測定機能分類を確認する

@@ -141,7 +141,7 @@ namespace SSMSettingTool.View
                         string[] tergetSensor = rdLine.Split(',');
                         foreach (string sensorType in tergetSensor)
                         {
-                            if (sensorType != null && !datFiles.Contains(sensorType)) datFiles.Add(sensorType);
+                            if (!string.IsNullOrEmpty(sensorType) && !datFiles.Contains(sensorType)) datFiles.Add(sensorType);
                         }
                     }
 
@@ -165,7 +165,7 @@ namespace SSMSettingTool.View
                                 fwErrorFlg = true;
                             }
 
-                            sensorVirsion = checkFWVersion[1];
+                            if (checkFWVersion.Length < 2) fwErrorFlg = true; else sensorVirsion = checkFWVersion[1];
                         }
                     }
 
@@ -189,7 +189,7 @@ namespace SSMSettingTool.View
                                 fwErrorFlg = true;
                             }
 
-                            wirelessVirsion = checkFWVersion[1];
+                            if (checkFWVersion.Length < 2) fwErrorFlg = true; else wirelessVirsion = checkFWVersion[1];
                         }
                     }
 
