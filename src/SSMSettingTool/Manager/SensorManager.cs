@@ -332,7 +332,7 @@ namespace SSMSettingTool.Manager
 
                     //ssid
                     string temporarily = paramValue.Substring(0, 32).Replace("\0", String.Empty);
-                    if (temporarily == null || !utilityTools.IsOutside(temporarily, ConstValue.C_COMPLETION_SPACE, ConstValue.C_COMPLETION_7E))
+                    if (temporarily == null || !utilityTools.IsInRange(temporarily, ConstValue.C_COMPLETION_SPACE, ConstValue.C_COMPLETION_7E))
                     {
                         DisplayDataErrorDialog(string.Format("センサから正しい無線セキュリティ設定が取得できませんでした(SSID)。センサ情報が表示できません。取得値：{0}", MaskSecurityData(paramValue, 34)));
                         checkFlag = false;

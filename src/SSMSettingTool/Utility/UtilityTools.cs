@@ -64,11 +64,11 @@ namespace SSMSettingTool.Utility
             }
 
             // バージョン取得
-            if (IntPtr.Size == 4)
+            if (IntPtr.Size == ConstValue.C_OS_32BIT_EDITION)
             {
                 iOSVer++;
             }
-            else if (IntPtr.Size == 8)
+            else if (IntPtr.Size == ConstValue.C_OS_64BIT_EDITION)
             {
                 iOSVer = iOSVer + 2;
             }
@@ -109,16 +109,16 @@ namespace SSMSettingTool.Utility
                 }
                 Directory.CreateDirectory(decompressPath);
                 //ファイル名
-                string fixName = Path.Combine(decompressPath, Path.GetFileName(Path.ChangeExtension(path, ".zip")));
+                string zipPath = Path.Combine(decompressPath, Path.GetFileName(Path.ChangeExtension(path, ".zip")));
                 //拡張子をzipにしたファイルを作成
-                if (!File.Exists(fixName))
-                    File.Copy(path, fixName);
+                if (!File.Exists(zipPath))
+                    File.Copy(path, zipPath);
                 //Zipファイルの解凍処理を実施
-                using (ZipFile zip1 = Ionic.Zip.ZipFile.Read(fixName, new ReadOptions { Encoding = System.Text.Encoding.Default }))
+                using (ZipFile zip = Ionic.Zip.ZipFile.Read(zipPath, new ReadOptions { Encoding = System.Text.Encoding.Default }))
                 {
-                    if (zip1 == null)
+                    if (zip == null)
                     {
-                        logManager.WriteLog(TraceLevel.Error, LogTypes.Other, string.Format("ファームアップファイル解凍失敗。{0}", fixName), true);
+                        logManager.WriteLog(TraceLevel.Error, LogTypes.Other, string.Format("ファームアップファイル解凍失敗。{0}", zipPath), true);
                         return false;
                     }
 
@@ -127,7 +127,7 @@ namespace SSMSettingTool.Utility
                     {
                         basePath += Path.DirectorySeparatorChar;
                     }
-                    foreach (ZipEntry entry in zip1)
+                    foreach (ZipEntry entry in zip)
                     {
                         string entryPath = Path.GetFullPath(Path.Combine(basePath, entry.FileName));
                         if (!entryPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
@@ -137,17 +137,17 @@ namespace SSMSettingTool.Utility
                         }
                     }
 
-                    zip1.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
-                    zip1.ExtractAll(decompressPath);
+                    zip.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
+                    zip.ExtractAll(decompressPath);
                 }
                 //一時ファイル削除
-                if (File.Exists(fixName)) File.Delete(fixName);
+                if (File.Exists(zipPath)) File.Delete(zipPath);
 
                 string attributesFileName = decompressPath + "\\" + System.Configuration.ConfigurationSettings.AppSettings[KeyFileAttributes];
 
                 if (!File.Exists(attributesFileName))
                 {
-                    string withoutZipName = Path.GetFileName(fixName);
+                    string withoutZipName = Path.GetFileName(zipPath);
                     withoutZipName = withoutZipName.Replace(".zip", "");
                     decompressPath = decompressPath + "\\" + withoutZipName;
                     attributesFileName = decompressPath + "\\" + System.Configuration.ConfigurationSettings.AppSettings[KeyFileAttributes];
@@ -186,34 +186,34 @@ namespace SSMSettingTool.Utility
         /// <returns>true:正常,false:異常</returns>
         public bool RegexIpAddress(string addr)
         {
-            int cntErr = 0;
+            int partCount = 0;
             int cntZero = 0;
             //"."で区切られた文字列に分割する
-            string[] sArray = addr.Split('.');
+            string[] parts = addr.Split('.');
             //取り出す
-            foreach (string i in sArray)
+            foreach (string part in parts)
             {
-                if (isNm(i) == false)
+                if (isNm(part) == false)
                 {
                     return false;
                 }
-                if (int.Parse(i) > 255 || int.Parse(i) < 0)
+                if (int.Parse(part) > 255 || int.Parse(part) < 0)
                 {
                     return false;
                 }
-                if (int.Parse(i) == 0)
+                if (int.Parse(part) == 0)
                 {
                     cntZero++;
                 }
 
-                cntErr++;
+                partCount++;
 
             }
             if (cntZero == 4)
             {
                 return false;
             }
-            if (cntErr != 4)
+            if (partCount != 4)
             {
                 return false;
             }
@@ -287,18 +287,18 @@ namespace SSMSettingTool.Utility
             return true;
         }
 
-        /// <summary>指定範囲以外に文字列があるか
+        /// <summary>文字列がすべて指定範囲内か
         /// </summary>
         /// <param name="str">文字列</param>
         /// <param name="min">範囲開始</param>
         /// <param name="max">範囲終了</param>
         /// <returns>範囲内ならtrue、圏外ならfalseを返す</returns>
-        public bool IsOutside(string str, byte min, byte max)
+        public bool IsInRange(string str, byte min, byte max)
         {
-            byte[] str1Array = Encoding.ASCII.GetBytes(str);
-            foreach (byte s1 in str1Array)
+            byte[] bytes = Encoding.ASCII.GetBytes(str);
+            foreach (byte b in bytes)
             {
-                if (s1 >= min && s1 <= max)
+                if (b >= min && b <= max)
                 {
                 }
                 else
@@ -389,61 +389,60 @@ namespace SSMSettingTool.Utility
         /// <returns>作成した配列</returns>
         public char[] StringToChar(string str, int len)
         {
-            char[] comp02 = new char[len];
+            char[] chars = new char[len];
             for (int i = 0; i < str.Length; i++)
-                comp02[i] = str[i];
-            return comp02;
+                chars[i] = str[i];
+            return chars;
         }
 
         /// <summary>文字列のコピー
         /// </summary>
-        /// <param name="char01">コピー元</param>
+        /// <param name="source">コピー元</param>
         /// <returns>コピーした配列</returns>
-        public char[] Strcpy(char[] char01)
+        public char[] Strcpy(char[] source)
         {
-            int len01 = char01.Length;
-            char[] char02 = new char[len01];
-            for (int i = 0; i < len01; i++)
+            int length = source.Length;
+            char[] copy = new char[length];
+            for (int i = 0; i < length; i++)
             {
-                char02[i] = char01[i];
+                copy[i] = source[i];
             }
-            return char02;
+            return copy;
         }
 
         /// <summary>文字列の置き換え
         /// </summary>
-        /// <param name="char01">置き換え元</param>
-        /// <param name="char02">置き換え先</param>
+        /// <param name="source">置き換え元</param>
+        /// <param name="destination">置き換え先</param>
         /// <returns>置き換えた文字列</returns>
-        public char[] Strstr(char[] char01, char[] char02)
+        public char[] Strstr(char[] source, char[] destination)
         {
-            int len01 = char01.Length;
-            int len02 = char02.Length;
+            int sourceLength = source.Length;
+            int destinationLength = destination.Length;
             int len = 0;
-            if (len01 > len02)
+            if (sourceLength > destinationLength)
             { 
-                len = len02; 
+                len = destinationLength; 
             }else
             { 
-                len = len01; 
+                len = sourceLength; 
             }
             for (int i = 0; i < len; i++)
             { 
-                char02[i] = char01[i]; 
+                destination[i] = source[i]; 
             }
-            return char02;
+            return destination;
         }
 
         /// <summary>文字連結
         /// </summary>
-        /// <param name="char01">元の文字</param>
-        /// <param name="char02">連結する文字</param>
+        /// <param name="first">元の文字</param>
+        /// <param name="second">連結する文字</param>
         /// <returns>連結された文字</returns>
-        public char[] Strcat(char[] char01, char[] char02)
+        public char[] Strcat(char[] first, char[] second)
         {
-            string str = new string(char01);
-            string str2 = new string(char02);
-            str += str2;
+            string str = new string(first);
+            str += new string(second);
             return str.ToCharArray();
         }
 
@@ -656,9 +655,9 @@ namespace SSMSettingTool.Utility
             sValue = sValue.Replace("Ver", "");
             sRtn = sValue.Split('.');
 
-            string firstValue = ReplaceZero(sRtn[0]);
-            string surfaceValue = sRtn[1].Substring(0, 3);
-            sBuf = firstValue + surfaceValue;
+            string majorValue = ReplaceZero(sRtn[0]);
+            string minorValue = sRtn[1].Substring(0, 3);
+            sBuf = majorValue + minorValue;
 
             ulong value;
             ulong.TryParse(sBuf, out value);

@@ -131,7 +131,7 @@ namespace SSMSettingTool.View
             }
 
             //開いた属性設定ファイルを編集する
-            bool uploadFlag = false;
+            bool fwErrorFlg = false;
             string line;
             using (StreamReader sr = new StreamReader(attributesFileName, System.Text.Encoding.Default))
             {
@@ -149,7 +149,7 @@ namespace SSMSettingTool.View
                     {
                         if (line != "A" && line != "B")
                         {
-                            uploadFlag = true;
+                            fwErrorFlg = true;
                             break;
                         }
                     }
@@ -165,9 +165,9 @@ namespace SSMSettingTool.View
                         if (line == "")
                         {
                             this.logManager.WriteLog(TraceLevel.Error, LogTypes.Other,
-                                string.Format("設定ファイルにセンサ本体F/Wファイルが未登録です。"), true);
+                                "設定ファイルにセンサ本体F/Wファイルが未登録です。", true);
                             this.sensorFW = string.Empty;
-                            uploadFlag = true;
+                            fwErrorFlg = true;
                         }
                         else
                         {
@@ -182,10 +182,10 @@ namespace SSMSettingTool.View
                                         string.Format("センサ本体F/Wファイルがありません。：{0}",
                                         decompressPath + "\\" + this.sensorFW), true);
                                     this.sensorFW = string.Empty;
-                                    uploadFlag = true;
+                                    fwErrorFlg = true;
                                 }
                             }
-                            if (elements.Length < 2) uploadFlag = true; else this.sensorVirsion = elements[1];
+                            if (elements.Length < 2) fwErrorFlg = true; else this.sensorVirsion = elements[1];
                         }
                     }
                     #endregion
@@ -210,10 +210,10 @@ namespace SSMSettingTool.View
                                         string.Format("無線モジュールF/Wファイルがありません。：{0}",
                                         decompressPath + "\\" + this.wirelessFW), true);
                                     this.wirelessFW = string.Empty;
-                                    uploadFlag = true;
+                                    fwErrorFlg = true;
                                 }
                             }
-                            if (elements.Length < 2) uploadFlag = true; else this.wirelessVirsion = elements[1];
+                            if (elements.Length < 2) fwErrorFlg = true; else this.wirelessVirsion = elements[1];
                         }
                     }
                     #endregion
@@ -222,7 +222,7 @@ namespace SSMSettingTool.View
                 }
             }
             if((string.IsNullOrEmpty(this.sensorFW) && string.IsNullOrEmpty(this.wirelessFW)) ||
-                uploadFlag == true)
+                fwErrorFlg == true)
             {
                 return false;
             }

@@ -93,21 +93,21 @@ namespace SSMSettingTool.View
         /// </summary>
         private bool CheckUpdateFile(string path)
         {
-            string outputDatPath = string.Empty;
+            string decompressPath = string.Empty;
 
             UpdateModelLabel.Text = "";
             UpdateVersionLabel.Text = "";
 
             // zip解凍
-            if (!utility.DecompressZIP(path, ref outputDatPath))
+            if (!utility.DecompressZIP(path, ref decompressPath))
             {
                 return false;
             }
 
-            List<string> datFiles = new List<string>();
+            List<string> targetSensorTypes = new List<string>();
 
             // 属性テキストの有無を確認し、読み込む
-            string targetAttributes = outputDatPath + @"\" + System.Configuration.ConfigurationSettings.AppSettings[KeyFileAttributes];
+            string targetAttributes = decompressPath + @"\" + System.Configuration.ConfigurationSettings.AppSettings[KeyFileAttributes];
             if (string.IsNullOrEmpty(targetAttributes) || !File.Exists(targetAttributes))
             {
                 logManager.WriteLog(System.Diagnostics.TraceLevel.Error, LogTypes.Other, string.Format("属性ファイルがありません。：{0}", targetAttributes), false);
@@ -141,7 +141,7 @@ namespace SSMSettingTool.View
                         string[] tergetSensor = rdLine.Split(',');
                         foreach (string sensorType in tergetSensor)
                         {
-                            if (!string.IsNullOrEmpty(sensorType) && !datFiles.Contains(sensorType)) datFiles.Add(sensorType);
+                            if (!string.IsNullOrEmpty(sensorType) && !targetSensorTypes.Contains(sensorType)) targetSensorTypes.Add(sensorType);
                         }
                     }
 
@@ -158,9 +158,9 @@ namespace SSMSettingTool.View
                             sensorFW = checkFWVersion[0];
 
                             // センサ本体F/Wファイルの有無
-                            if (!string.IsNullOrEmpty(sensorFW) && !File.Exists(outputDatPath + @"\" + sensorFW))
+                            if (!string.IsNullOrEmpty(sensorFW) && !File.Exists(decompressPath + @"\" + sensorFW))
                             {
-                                logManager.WriteLog(System.Diagnostics.TraceLevel.Error, LogTypes.Other, string.Format("センサ本体F/Wファイルがありません。：{0}", outputDatPath + @"\" + sensorFW), false);
+                                logManager.WriteLog(System.Diagnostics.TraceLevel.Error, LogTypes.Other, string.Format("センサ本体F/Wファイルがありません。：{0}", decompressPath + @"\" + sensorFW), false);
                                 sensorFW = string.Empty;
                                 fwErrorFlg = true;
                             }
@@ -182,9 +182,9 @@ namespace SSMSettingTool.View
                             wirelessFW = checkFWVersion[0];
 
                             // 無線モジュールファイルの有無
-                            if ( !string.IsNullOrEmpty(wirelessFW) && !File.Exists(outputDatPath + @"\" + wirelessFW))
+                            if ( !string.IsNullOrEmpty(wirelessFW) && !File.Exists(decompressPath + @"\" + wirelessFW))
                             {
-                                logManager.WriteLog(System.Diagnostics.TraceLevel.Error, LogTypes.Other, string.Format("無線モジュールF/Wファイルがありません。：{0}", outputDatPath + @"\" + wirelessFW), false);
+                                logManager.WriteLog(System.Diagnostics.TraceLevel.Error, LogTypes.Other, string.Format("無線モジュールF/Wファイルがありません。：{0}", decompressPath + @"\" + wirelessFW), false);
                                 wirelessFW = string.Empty;
                                 fwErrorFlg = true;
                             }
@@ -210,7 +210,7 @@ namespace SSMSettingTool.View
             bool sensorTypeMatch = false;
             string sensorType_tmp = string.Empty;
 
-            foreach (string tergetSensor in datFiles)
+            foreach (string tergetSensor in targetSensorTypes)
             {
                 sensorType_tmp = SensorManager.SensorType.Replace(" ", "");
                 if (sensorType_tmp.StartsWith(tergetSensor))
@@ -224,12 +224,12 @@ namespace SSMSettingTool.View
             // センサ型式と属性ファイルの比較
             if (!sensorTypeMatch)
             {
-                logManager.WriteLog(System.Diagnostics.TraceLevel.Error, LogTypes.Other, string.Format("属性ファイルに一致するセンサ形式({0})がありません。：{1}", sensorType_tmp, outputDatPath), false);
+                logManager.WriteLog(System.Diagnostics.TraceLevel.Error, LogTypes.Other, string.Format("属性ファイルに一致するセンサ形式({0})がありません。：{1}", sensorType_tmp, decompressPath), false);
                 return false;
             }
 
-            string sensorVer = string.IsNullOrEmpty(sensorVirsion) ? "更新なし" : string.Format("{0}", sensorVirsion);
-            string wirelessVer = string.IsNullOrEmpty(wirelessVirsion) ? "更新なし" : string.Format("{0}", wirelessVirsion);
+            string sensorVer = string.IsNullOrEmpty(sensorVirsion) ? "更新なし" : sensorVirsion;
+            string wirelessVer = string.IsNullOrEmpty(wirelessVirsion) ? "更新なし" : wirelessVirsion;
 
             UpdateModelLabel.Text = "";
             UpdateVersionLabel.Text = utility.EditVersion(sensorVer, wirelessVer);

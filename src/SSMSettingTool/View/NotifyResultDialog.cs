@@ -45,7 +45,7 @@ namespace SSMSettingTool.View
 
         private CommonDialog parent;
         private NotifyResultTypes type;
-        private List<object> strlist;
+        private List<object> parameterList;
 
         /// <summary>
         /// システム情報通知ダイアログの新しいインスタンスを初期化します。
@@ -59,10 +59,10 @@ namespace SSMSettingTool.View
 
             this.parent = parent;
             this.type = type;
-            this.strlist = new List<object>();
+            this.parameterList = new List<object>();
             foreach (object item in parameters)
             {
-                strlist.Add(item);
+                parameterList.Add(item);
             }
 
             // 画面名設定
@@ -92,7 +92,7 @@ namespace SSMSettingTool.View
             }
             else if (type.Equals(NotifyResultTypes.SonsorStatusError))
             {
-                OperationLabel.Text = string.Format("{0}{1}{2}", ConfigurationSettings.AppSettings[KeySensorStatusErrorDescription1], strlist.Count > 0 ? strlist[0].ToString() : string.Empty, ConfigurationSettings.AppSettings[KeySensorStatusErrorDescription2]);
+                OperationLabel.Text = string.Format("{0}{1}{2}", ConfigurationSettings.AppSettings[KeySensorStatusErrorDescription1], parameterList.Count > 0 ? parameterList[0].ToString() : string.Empty, ConfigurationSettings.AppSettings[KeySensorStatusErrorDescription2]);
             }
             else if (type.Equals(NotifyResultTypes.FWFileUnselect))
             {

@@ -48,8 +48,8 @@ namespace SSMSettingTool.View
         private ViewIds viewid;
         // センサコントローラ
         private SensorManager sensormgr;
-        // FW更新フラグ
-        private int IsFWUpdate;
+        // FW更新対象
+        private int fwUpdateTarget;
         #endregion
 
         //------------------------------------------------------------
@@ -68,17 +68,17 @@ namespace SSMSettingTool.View
             this.navigator = navigator;
 
             //FW更新対象の取得
-            string hexpath = string.Empty;
-            string datapath = string.Empty;
-            IsFWUpdate = ConstValue.C_FW_NOTHING;
-            sensormgr.GetFWUpdataTarget ( ref hexpath, ref datapath );
-            if ( !string.IsNullOrEmpty ( hexpath ) )
+            string sensorFW = string.Empty;
+            string wirelessFW = string.Empty;
+            fwUpdateTarget = ConstValue.C_FW_NOTHING;
+            sensormgr.GetFWUpdataTarget ( ref sensorFW, ref wirelessFW );
+            if ( !string.IsNullOrEmpty ( sensorFW ) )
             {
-                IsFWUpdate += ConstValue.C_FW_BODY;
+                fwUpdateTarget += ConstValue.C_FW_BODY;
             }
-            if ( !string.IsNullOrEmpty ( datapath ) )
+            if ( !string.IsNullOrEmpty ( wirelessFW ) )
             {
-                IsFWUpdate += ConstValue.C_FW_WIRELESS;
+                fwUpdateTarget += ConstValue.C_FW_WIRELESS;
             }
             //Mode
             if ( this.viewid.Equals ( ViewIds.WirelessMenu ) )
@@ -149,7 +149,7 @@ namespace SSMSettingTool.View
             bool status = true;
             if ( viewid.ToString () == "SoftVersionUp" )
             {
-                if ( IsFWUpdate == ConstValue.C_FW_ALL || IsFWUpdate == ConstValue.C_FW_WIRELESS )
+                if ( fwUpdateTarget == ConstValue.C_FW_ALL || fwUpdateTarget == ConstValue.C_FW_WIRELESS )
                 {
                     //ソフトバージョンアップモードに移行
                     if ( status )
@@ -179,7 +179,7 @@ namespace SSMSettingTool.View
                     }
                     UpdateProgress ( 40 );
                 }
-                if ( IsFWUpdate == ConstValue.C_FW_ALL || IsFWUpdate == ConstValue.C_FW_BODY )
+                if ( fwUpdateTarget == ConstValue.C_FW_ALL || fwUpdateTarget == ConstValue.C_FW_BODY )
                 {
                     //ソフトバージョンアップモードへ移行
                     if ( status )
@@ -242,7 +242,7 @@ namespace SSMSettingTool.View
             }
             else
             {
-                if ( IsFWUpdate == ConstValue.C_FW_ALL || IsFWUpdate == ConstValue.C_FW_BODY )
+                if ( fwUpdateTarget == ConstValue.C_FW_ALL || fwUpdateTarget == ConstValue.C_FW_BODY )
                 {
                     //HEXファーム更新
                     //BSL-Connect
@@ -288,7 +288,7 @@ namespace SSMSettingTool.View
                     }
                 }
                 UpdateProgress ( 60 );
-                if ( IsFWUpdate == ConstValue.C_FW_ALL || IsFWUpdate == ConstValue.C_FW_WIRELESS )
+                if ( fwUpdateTarget == ConstValue.C_FW_ALL || fwUpdateTarget == ConstValue.C_FW_WIRELESS )
                 {
                     //ソフトバージョンアップモードに移行
                     if ( status )
@@ -313,8 +313,8 @@ namespace SSMSettingTool.View
                         }
                     }
                     UpdateProgress ( 90 );
-                    int getdata = sensormgr.SensorInstruct ( ConstValue.C_COMMAND_ORDER , ConstValue.OpReset , string.Empty );
-                    if ( ConstValue.C_GET_NORMAL == getdata )
+                    int resetResult = sensormgr.SensorInstruct ( ConstValue.C_COMMAND_ORDER , ConstValue.OpReset , string.Empty );
+                    if ( ConstValue.C_GET_NORMAL == resetResult )
                     {
                         Thread.Sleep ( wait );
                         sensormgr.HIDReOpen ();
@@ -333,10 +333,10 @@ namespace SSMSettingTool.View
         /// <summary>
         /// 進捗状況プログレスバーの更新
         /// </summary>
-        /// <param name="cnt">進捗値</param>
-        private void UpdateProgress ( int cnt )
+        /// <param name="progress">進捗値</param>
+        private void UpdateProgress ( int progress )
         {
-            FWUpdateProgressBar.Value = cnt;
+            FWUpdateProgressBar.Value = progress;
             FWUpdateProgressBar.Update ();
             this.Refresh ();
             System.Windows.Forms.Application.DoEvents ();

@@ -636,7 +636,7 @@ namespace SSMSettingTool.View
         private void UnitIDTextBox_TextChanged(object sender, EventArgs e)
         {
             TextBox tb = sender as TextBox;
-            if (tb == null || this.utility.isAsciiAll(tb.Text) == false || this.utility.IsOutside(tb.Text, ConstValue.C_COMPLETION_SPACE, ConstValue.C_COMPLETION_7E) == false)
+            if (tb == null || this.utility.isAsciiAll(tb.Text) == false || this.utility.IsInRange(tb.Text, ConstValue.C_COMPLETION_SPACE, ConstValue.C_COMPLETION_7E) == false)
             {
                 // 半角英数記号以外は空を設定
                 tb.Text = string.Empty;

@@ -895,7 +895,7 @@ namespace SSMSettingTool.View
             else
             {
                 //入力文字種別およびASCIIコードチェック
-                if (s == null || !utility.isAsciiAll(s.Text) || !utility.IsOutside(s.Text, ConstValue.C_COMPLETION_SPACE, ConstValue.C_COMPLETION_7E))
+                if (s == null || !utility.isAsciiAll(s.Text) || !utility.IsInRange(s.Text, ConstValue.C_COMPLETION_SPACE, ConstValue.C_COMPLETION_7E))
                 {
                     s.Text = this.oldSsid;
                     return;
@@ -965,7 +965,7 @@ namespace SSMSettingTool.View
                 {
                     if (this.InputTypeComboBox.SelectedIndex == 0)
                     {
-                        if (!utility.IsOutside(s.Text, ConstValue.C_COMPLETION_SPACE, ConstValue.C_COMPLETION_7E))
+                        if (!utility.IsInRange(s.Text, ConstValue.C_COMPLETION_SPACE, ConstValue.C_COMPLETION_7E))
                         {
                             s.Text = this.oldPassPhrase;
                             PassPhraseTextBox.SelectionStart = s.Text.Length;
