@@ -135,8 +135,7 @@ namespace SSMSettingTool.Navigator
             }
 
             // 仮遷移先ビューのタイプを取得する
-            Type type = null;
-            type = this.ViewIdToViewType[destid];
+            Type type = this.ViewIdToViewType[destid];
 
             // 遷移実行する
             this.ExecNavigate(srcid, type, destid, parameters);
@@ -200,12 +199,12 @@ namespace SSMSettingTool.Navigator
             this.currentView = curView;
 
             // 遷移先ビューにパラメータを設定
-            IBaseView baseView2 = currentView as IBaseView;
-            baseView2.SetParameters(parameters);
-            baseView2.ReflectionParameters();
+            IBaseView destBaseView = currentView as IBaseView;
+            destBaseView.SetParameters(parameters);
+            destBaseView.ReflectionParameters();
             // 遷移先ビューに遷移元IDを設定
-            if (srcid != null) baseView2.SetSrcViewID(srcid);
-            baseView2.CreatUsbMonitor(curViewId);
+            if (srcid != null) destBaseView.SetSrcViewID(srcid);
+            destBaseView.CreatUsbMonitor(curViewId);
 
             // 遷移先のビューを使用可能にする
             this.ViewActive(this.currentView);

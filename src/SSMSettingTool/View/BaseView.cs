@@ -268,8 +268,7 @@ namespace SSMSettingTool.View
         /// </summary>
         public void SetSrcViewID(object srcid)
         {
-            ViewIds id = (ViewIds)srcid;
-            this.ExecSetSrcViewID(id);
+            this.ExecSetSrcViewID((ViewIds)srcid);
         }
 
         /// <summary>
@@ -283,14 +282,14 @@ namespace SSMSettingTool.View
                 return;
             }
 
-            Thread USBMonitor = new Thread(UsbMonitor);
+            Thread usbMonitorThread = new Thread(UsbMonitor);
             if (!(this.sensorCommunicator.USBConnectInfo() == ConstValue.C_CONNECT_BSL))
             {
                 this.sensorManager.SensorInstruct(ConstValue.C_COMMAND_READ, ConstValue.ReadSensorID, string.Empty);
             }
 
-            USBMonitor.IsBackground = true;
-            USBMonitor.Start();
+            usbMonitorThread.IsBackground = true;
+            usbMonitorThread.Start();
         }
 
         public void SetManager(SensorManager sensorManager)
@@ -425,8 +424,8 @@ namespace SSMSettingTool.View
                                     this.logManager.WriteControlLog(TraceLevel.Error, LogTypes.Status, "サーバアドレス異常");
                                     this.Invoke((System.Windows.Forms.MethodInvoker)delegate()
                                     {
-                                        CommonDialog commonDialog2 = new CommonDialog(this.GetViewIds(),  this.logManager, new object[] { NotifyResultTypes.ServerIPError, string.Empty });
-                                        commonDialog2.ShowDialog(this);
+                                        CommonDialog serverIpErrorDialog = new CommonDialog(this.GetViewIds(),  this.logManager, new object[] { NotifyResultTypes.ServerIPError, string.Empty });
+                                        serverIpErrorDialog.ShowDialog(this);
                                         this.StopUsbMonitor = true;
                                         navigator.Navigate(this.GetViewIds(), ViewIds.SensorInfoDisp);
                                     });
@@ -472,9 +471,9 @@ namespace SSMSettingTool.View
             List<string> resultData = new List<string>();
             string resultline = string.Empty;
             //読み込めるところまで読む
-            using (System.IO.StreamReader rs = new System.IO.StreamReader(iniPath + ConfigurationSettings.AppSettings[KeyIniFileName], System.Text.Encoding.Default))
+            using (System.IO.StreamReader reader = new System.IO.StreamReader(iniPath + ConfigurationSettings.AppSettings[KeyIniFileName], System.Text.Encoding.Default))
             {
-                while ((resultline = rs.ReadLine()) != null)
+                while ((resultline = reader.ReadLine()) != null)
                 {
                     resultData.Add(resultline);
                 }
@@ -484,7 +483,7 @@ namespace SSMSettingTool.View
             {
                 return "初期設定ファイルのフォーマットが不正です。";
             }
-            if (resultData[2].Length > 12)
+            if (resultData[2].Length > ConstValue.C_ID_LENGTH)
             {
                 return "初期設定ファイルのセンサIDが不正です。";
             }

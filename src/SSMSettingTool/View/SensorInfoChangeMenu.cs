@@ -72,13 +72,11 @@ namespace SSMSettingTool.View
             // 出荷状態へ初期化ガイド
             InitialButtonlabel.Text = ConfigurationSettings.AppSettings[KeySensorInfoInitGuide];
 
-            //005:ログ出力機能統一対応:start---
             //センサコマンド送信実施1
             if(this.ExecSendReadCmd1() == false)
             {
                 return;
             }
-            //005:ログ出力機能統一対応: end---
 
             string sensorId = string.Empty;
             string serverAddr = string.Empty;
@@ -114,7 +112,6 @@ namespace SSMSettingTool.View
                 sensorId = SensorManager.SensorID;
                 serverAddr = SensorManager.ServerAddress;
             }
-            //005:ログ出力機能統一対応:end---
 
             // センサ情報
             UnitIDTextBox.Text = sensorId;
@@ -228,7 +225,7 @@ namespace SSMSettingTool.View
             }
 			
             // センサIDが12バイト以下か
-            if (SettingList[2].Length > 12)
+            if (SettingList[2].Length > ConstValue.C_ID_LENGTH)
             {
                 return "初期設定ファイルのセンサIDが不正です。";
             }
@@ -308,7 +305,6 @@ namespace SSMSettingTool.View
             this.IsRegist();
         }
 
-        // 005ログ出力機能統一対応 start---
         /// <summary>
         /// センサー情報、バージョン情報読込メソッド
         /// </summary>
@@ -409,7 +405,6 @@ namespace SSMSettingTool.View
                 return false;
             }
 
-            //005ログ出力対応 end---
             return true;
 
         }
@@ -419,7 +414,6 @@ namespace SSMSettingTool.View
         /// <returns>true=正常終了 false=異常終了</returns>
         private bool ExecSendCmd()
         {
-//005ログ出力対応 start---
             //センサＩＤ書込
             if (ConstValue.C_GET_NORMAL != this.SensorManager.SensorInstruct(ConstValue.C_COMMAND_WRITE, ConstValue.WriteSensorID, this.UnitIDTextBox.Text))
             {
@@ -442,7 +436,6 @@ namespace SSMSettingTool.View
                 }
             }
             
-			//005ログ出力対応 end---
             return true;
         }
 
@@ -550,7 +543,7 @@ namespace SSMSettingTool.View
         private void RegistButton_Click(object sender, EventArgs e)
         {
             // センサIDが未入力の場合
-            if(UnitIDTextBox.Text.Length != ConstValue.C_ADDRESS_LENGTH)
+            if(UnitIDTextBox.Text.Length != ConstValue.C_ID_LENGTH)
             {
                 MessageBox.Show("12桁のセンサIDを入力してください。");
                 return;

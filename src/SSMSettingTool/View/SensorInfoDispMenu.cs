@@ -115,7 +115,7 @@ namespace SSMSettingTool.View
             // フォーカス選択
             ConfirmButton.Focus();
 
-            // [DL対応試験]DLで設定が異なる場所はユーザー切換画面で切り分ける
+            // DLで設定が異なる場所はユーザー切換画面で切り分ける
             if (ConstValue.C_USER_SWITCH != ConstValue.C_FOR_DIST)
             {
                 // [変更]ボタンを非表示

@@ -99,9 +99,9 @@ namespace SSMSettingTool.View
         /// <returns>センサ形式。</returns>
         public override string GetModel()
         {
-            string body = (SensorManager.SensorType != null) ? SensorManager.SensorType : string.Empty;
+            string sensorType = (SensorManager.SensorType != null) ? SensorManager.SensorType : string.Empty;
 
-            return string.Format("接続センサー形式 ： {0}", body.Replace(" ", string.Empty));
+            return string.Format("接続センサー形式 ： {0}", sensorType.Replace(" ", string.Empty));
         }
 
         /// <summary>ファームウェアバージョン情報を、整形して取得する。</summary>

@@ -22,9 +22,9 @@ namespace SSMSettingTool.View
     {
         #region 定数
         ///<summary>アプリケーション名（ユーザ）のキー</summary>
-        private const string KeyUsbDetectionMenu1 = "AppNameUser";
+        private const string KeyAppNameUser = "AppNameUser";
         ///<summary>アプリケーション名のキー</summary>
-        private const string KeyUsbDetectionMenu2 = "AppName";
+        private const string KeyAppName = "AppName";
         ///<summary>メニューの文字列のキー</summary>
         private const string KeyUsbDetectionDispMenu = "UsbDetectionDispMenu";
         ///<summary>表示文字列のキー</summary>
@@ -41,8 +41,8 @@ namespace SSMSettingTool.View
 
         #region メンバ変数
         private Thread workerThread;
-        private string[] tbl = { "検索中", "検索中.", "検索中..", "検索中..." };
-        private int cnt;
+        private string[] searchingTexts = { "検索中", "検索中.", "検索中..", "検索中..." };
+        private int searchingTextIndex;
         private System.ComponentModel.IContainer components = null;
         private Label OperationLabel;
         private Label ConnectingLabel;
@@ -66,7 +66,7 @@ namespace SSMSettingTool.View
             this.workerThread = new Thread(this.UsbConnecting);
             this.workerThread.IsBackground = true;
             this.workerThread.Start();
-            this.cnt = 0;
+            this.searchingTextIndex = 0;
         }
         #endregion
 
@@ -148,9 +148,9 @@ namespace SSMSettingTool.View
         /// <summary>USBが接続されるまで待機します。</summary>
         private void UsbConnecting()
         {
-            bool flg = false;
+            bool usbDetected = false;
             int checkUSB = 0;
-            while (!flg)
+            while (!usbDetected)
             {
                 //アニメーション開始
                 Thread.Sleep(1000);
@@ -160,8 +160,8 @@ namespace SSMSettingTool.View
                 {
                     this.Invoke((Action)(() =>
                     {
-                        ConnectingLabel.Text = this.tbl[this.cnt]; this.cnt++;
-                        if (!(this.cnt < this.tbl.Count())) this.cnt = 0;
+                        ConnectingLabel.Text = this.searchingTexts[this.searchingTextIndex]; this.searchingTextIndex++;
+                        if (!(this.searchingTextIndex < this.searchingTexts.Count())) this.searchingTextIndex = 0;
                         ConnectingLabel.Update();
                     }));
                 }
@@ -169,12 +169,12 @@ namespace SSMSettingTool.View
                 checkUSB = SensorCommunicator.USBConnectInfo();
                 if (checkUSB == ConstValue.C_CONNECT_BSL)
                 {
-                    flg = true;
+                    usbDetected = true;
                     logManager.WriteLog(TraceLevel.Info, LogTypes.USB, "HID(Boot Strap Loader)検出", true);
                 }
                 else if (checkUSB == ConstValue.C_CONNECT_HID_CDC)
                 {
-                    flg = true;
+                    usbDetected = true;
                     logManager.WriteLog(TraceLevel.Info, LogTypes.USB, "HID + CDC検出", false);
                     logManager.WriteControlLog(TraceLevel.Info, LogTypes.USB, "USB検出");
                 }
@@ -295,62 +295,62 @@ namespace SSMSettingTool.View
             }
 
             // ファイルを読込
-            List<string> sr = new List<string>();
-            string str = string.Empty;
+            List<string> lines = new List<string>();
+            string line = string.Empty;
 
             using (StreamReader lineReader = new StreamReader(filepath + System.Configuration.ConfigurationSettings.AppSettings[KeyIniFileName], Encoding.Default))
             {
-                while ((str = lineReader.ReadLine()) != null)
+                while ((line = lineReader.ReadLine()) != null)
                 {
-                    sr.Add(str);
+                    lines.Add(line);
                 }
             }
 
             // 行数チェック
-            if (sr.Count() < 5)
+            if (lines.Count() < 5)
             {
                 return "初期設定ファイルのフォーマットが不正です。";
             }
 
             // 2行目チェック
-            if (sr[1] != "A")
+            if (lines[1] != "A")
             {
                 return "初期設定ファイルのフォーマットが不正です。";
             }
 
             // センサーIDの文字数
-            if (sr[2].Length > 12)
+            if (lines[2].Length > ConstValue.C_ID_LENGTH)
             {
                 return "初期設定ファイルのセンサIDが不正です。";
             }
 
             // IPアドレスの入力チェック
-            if ((sr[3].Length < 6) || sr[3].Length > 15)
+            if ((lines[3].Length < 6) || lines[3].Length > 15)
             {
                 return "初期設定ファイルのIPアドレスが不正です。";
             }
 
-            if (!utility.RegexIpAddress(sr[3]))
+            if (!utility.RegexIpAddress(lines[3]))
             {
                 return "初期設定ファイルのIPアドレスが不正です。";
             }
 
             // URLアドレスの形式チェック
-            if (!utility.RegexUrlAddress(sr[4]))
+            if (!utility.RegexUrlAddress(lines[4]))
             {
                 return "初期設定ファイルのURLアドレスが不正です。";
             }
 
-            id = sr[2];
+            id = lines[2];
 
             // 本体FWバージョンによってIPアドレスかURLアドレスかを決める。
             if (ConstValue.C_SERVER_ADDRTYPE_IP == utility.GetServerAddrType(SensorManager.BodyFirmwareVersion)) // IPアドレスの場合
             {
-                addr = sr[3];
+                addr = lines[3];
             }
             else // IPアドレス以外の場合
             {
-                addr = sr[4];
+                addr = lines[4];
             }
 
             // 異常なし
