@@ -30,12 +30,12 @@ namespace RemoteObject
         /// <returns>受信データ</returns>
         public string ExecTranceFrameData(string datas)
         {
-            string str = string.Empty;
+            string received = string.Empty;
             // イベントハンドラの呼び出し
             if (this.handler != null) {
-                str = this.handler(new DebugFrameDataEventArg(datas)); // イベント発生 引数に変更の旨を格納
+                received = this.handler(new DebugFrameDataEventArg(datas)); // イベント発生 引数に変更の旨を格納
             } 
-            return str;
+            return received;
         }
     }
 

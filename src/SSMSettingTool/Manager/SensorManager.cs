@@ -19,7 +19,7 @@ namespace SSMSettingTool.Manager
         private const string KeyCurrentWMessage11 = "CurrentWMessage11";
         private const string KeyCurrentWMessage21 = "CurrentWMessage21";
         private const string KeyCurrentWMessage99 = "CurrentWMessage99";
-        private const string NotDeterminedValue = "NotDeterminedValue";
+        private const string KeyNotDeterminedValue = "NotDeterminedValue";
         private const string KeyRetryMax = "RetryMax";
         private const string KeyHIDVID = "HIDVID";
         private const string KeyHIDPID = "HIDPID";
@@ -31,7 +31,7 @@ namespace SSMSettingTool.Manager
         private UtilityTools utilityTools;
 
         //view
-        private ViewIds getViewIds;
+        private ViewIds viewId;
 
         private string responseCode;
         private string paramValue;
@@ -142,12 +142,12 @@ namespace SSMSettingTool.Manager
         private object syncObject = new object();
 
         // Constructor
-        public SensorManager(SensorCommunicator sc, LogManager logManager, ViewIds getViewIds)
+        public SensorManager(SensorCommunicator sc, LogManager logManager, ViewIds viewId)
         {
             utilityTools = new UtilityTools(this.logManager);
             this.sensorCommunicator = sc;
             this.logManager = logManager;
-            this.getViewIds = getViewIds;
+            this.viewId = viewId;
             apList = new List<AccessPointInfo>();
             int.TryParse(System.Configuration.ConfigurationSettings.AppSettings[KeyWaitInterval], out waitInterval);
         }
@@ -196,14 +196,14 @@ namespace SSMSettingTool.Manager
             {
                 if (!SendMessage(command))
                 {
-                    CommonDialog errDlg = new CommonDialog(getViewIds, logManager, NotifyResultTypes.SensorError, string.Empty);
+                    CommonDialog errDlg = new CommonDialog(viewId, logManager, NotifyResultTypes.SensorError, string.Empty);
                     errDlg.ShowDialog();
                     return ConstValue.C_DATA_GET_ERROR;
                 }
 
                 if (!GetMessage(command))
                 {
-                    CommonDialog errDlg = new CommonDialog(getViewIds, logManager, NotifyResultTypes.SensorError, string.Empty);
+                    CommonDialog errDlg = new CommonDialog(viewId, logManager, NotifyResultTypes.SensorError, string.Empty);
                     errDlg.ShowDialog();
                     return ConstValue.C_DATA_GET_ERROR;
                 }
@@ -216,16 +216,16 @@ namespace SSMSettingTool.Manager
                 if (command == ConstValue.ReadMeasurementType)
                 {
                     #region 1 -- measurementType
-                    if (paramValue.Substring(0, 2) != ConstValue.C_MEASURE_TYPE_NOTSET
-                        && paramValue.Substring(0, 2) != ConstValue.C_MEASURE_TYPE_NOTHING
-                        && paramValue.Substring(0, 2) != ConstValue.C_MEASURE_TYPE_CONNECT_END
-                        && paramValue.Substring(0, 2) != ConstValue.C_MEASURE_TYPE_CONNECT_FRONT)
+                    if (paramValue.Substring(0, ConstValue.C_MEASURE_TYPE_LENGTH) != ConstValue.C_MEASURE_TYPE_NOTSET
+                        && paramValue.Substring(0, ConstValue.C_MEASURE_TYPE_LENGTH) != ConstValue.C_MEASURE_TYPE_NOTHING
+                        && paramValue.Substring(0, ConstValue.C_MEASURE_TYPE_LENGTH) != ConstValue.C_MEASURE_TYPE_CONNECT_END
+                        && paramValue.Substring(0, ConstValue.C_MEASURE_TYPE_LENGTH) != ConstValue.C_MEASURE_TYPE_CONNECT_FRONT)
                     {
                         DisplayDataErrorDialog(string.Format("センサから正しい計測タイプが取得できませんでした。センサ情報が表示できません。取得値：{0}", paramValue));
                         return ConstValue.C_READ_DATA_ERROR;
                     }
 
-                    this.measurementType = paramValue.Substring(0, 2);
+                    this.measurementType = paramValue.Substring(0, ConstValue.C_MEASURE_TYPE_LENGTH);
                     #endregion 1 -- measurementType
                 }
                 else if (command == ConstValue.ReadCurrentDirection)
@@ -258,14 +258,14 @@ namespace SSMSettingTool.Manager
                 else if (command == ConstValue.ReadSensorID)
                 {
                     #region 3 -- sensorID
-                    if (utilityTools.IsNullString(paramValue.Substring(0, 12)))
+                    if (utilityTools.IsNullString(paramValue.Substring(0, ConstValue.C_ID_LENGTH)))
                     {
                         //include \0
                         this.sensorID = "";
                     }
                     else
                     {
-                        this.sensorID = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, 12);
+                        this.sensorID = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, ConstValue.C_ID_LENGTH);
                     }
 
                     #endregion 3 -- sensorID
@@ -273,13 +273,13 @@ namespace SSMSettingTool.Manager
                 else if (command == ConstValue.ReadServerAddress)
                 {
                     #region 4 -- serverAddressIP
-                    this.serverAddress = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, 12);
+                    this.serverAddress = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, ConstValue.C_ADDRESS_LENGTH);
                     #endregion 4 -- serverAddress
                 }
                 else if (command == ConstValue.ReadServerAddressUrl)
                 {
                     #region 4 -- serverAddressUrl
-                    this.serverAddress = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, 48).Replace("\0", "");
+                    this.serverAddress = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, ConstValue.C_ADDRESS_URL_LENGTH).Replace("\0", "");
                     #endregion 4 -- serverAddressUrl
                 }
                 else if (command == ConstValue.ReadNetwork)
@@ -296,7 +296,7 @@ namespace SSMSettingTool.Manager
 
                     //dhcp?
                     if (paramValue.Substring(2, 2) != ConstValue.C_VALID_DHCP
-                        && paramValue.Substring(2, 2) != ConstValue.C_INVALID_DNS)
+                        && paramValue.Substring(2, 2) != ConstValue.C_INVALID_DHCP)
                     {
                         checkFlag = false;
                     }
@@ -359,7 +359,7 @@ namespace SSMSettingTool.Manager
                         this.encryptionType = paramValue.Substring(32, 2);
 
                         byte[] byteTemp = Encoding.Default.GetBytes(utilityTools.MidB(paramValue, 35, 64));
-                        this.passPhrase = utilityTools.MidB(paramValue, 36, (int)byteTemp[0]);
+                        this.passPhrase = utilityTools.MidB(paramValue, 36, byteTemp[0]);
                         this.passPhraseHex = utilityTools.MidB(paramValueHex, 71, byteTemp[0] * 2);
                     }
                     else
@@ -371,19 +371,19 @@ namespace SSMSettingTool.Manager
                 else if (command == ConstValue.ReadKatashiki)
                 {
                     #region 7 -- katashiki
-                    this.sensorType = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, 20);
+                    this.sensorType = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, ConstValue.C_KATASHILI_LENGTH);
                     #endregion 7 -- katashiki
                 }
                 else if (command == ConstValue.ReadFwVersion)
                 {
                     #region 10 -- fw version
-                    this.bodyFirmwareVersion = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, 10);
+                    this.bodyFirmwareVersion = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, ConstValue.C_FVERSION_LENGTH);
                     #endregion 10 -- fw version
                 }
                 else if (command == ConstValue.ReadWirelessVersion)
                 {
                     #region 11 -- wireless version
-                    this.wirelessFirmwareVersion = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, 10);
+                    this.wirelessFirmwareVersion = String.IsNullOrEmpty(paramValue) ? string.Empty : paramValue.Substring(0, ConstValue.C_WVERSION_LENGTH);
                     #endregion 11 -- wireless version
                 }
                 else if (command == ConstValue.ReadOperatingStatus)
@@ -392,7 +392,7 @@ namespace SSMSettingTool.Manager
                     bool checkFlag = true;
 
                     int errorNo = 0;
-                    if (!int.TryParse(paramValue.Substring(0, 2), out errorNo))
+                    if (!int.TryParse(paramValue.Substring(0, ConstValue.C_STATUS_LENGTH), out errorNo))
                         checkFlag = false;
                     else
                     {
@@ -414,11 +414,11 @@ namespace SSMSettingTool.Manager
 
                     if (checkFlag)
                     {
-                        this.operatingStatus = paramValue.Substring(0, 2);
+                        this.operatingStatus = paramValue.Substring(0, ConstValue.C_STATUS_LENGTH);
                     }
                     else
                     {
-                        CommonDialog errDlg = new CommonDialog(getViewIds, logManager, NotifyResultTypes.SonsorStatusError, paramValue);
+                        CommonDialog errDlg = new CommonDialog(viewId, logManager, NotifyResultTypes.SonsorStatusError, paramValue);
                         errDlg.ShowDialog();
                         logManager.WriteLog(TraceLevel.Error, LogTypes.Response, string.Format("センサの動作状態が異常です。取得値：{0}", paramValue), false);
                         return ConstValue.C_READ_DATA_ERROR;
@@ -441,18 +441,16 @@ namespace SSMSettingTool.Manager
         {
             try
             {
-                string cmd = command + data;
-
-                if (!SendMessage(cmd))
+                if (!SendMessage(command + data))
                 {
-                    CommonDialog errDlg = new CommonDialog(getViewIds, logManager, NotifyResultTypes.SensorError, string.Empty);
+                    CommonDialog errDlg = new CommonDialog(viewId, logManager, NotifyResultTypes.SensorError, string.Empty);
                     errDlg.ShowDialog();
                     return ConstValue.C_DATA_GET_ERROR;
                 }
 
                 if (!GetMessage(command))
                 {
-                    CommonDialog errDlg = new CommonDialog(getViewIds, logManager, NotifyResultTypes.SensorError, string.Empty);
+                    CommonDialog errDlg = new CommonDialog(viewId, logManager, NotifyResultTypes.SensorError, string.Empty);
                     errDlg.ShowDialog();
                     return ConstValue.C_DATA_GET_ERROR;
                 }
@@ -508,13 +506,13 @@ namespace SSMSettingTool.Manager
             {
                 if (!SendMessage(command))
                 {
-                    CommonDialog errDlg = new CommonDialog(getViewIds, logManager, NotifyResultTypes.SensorError, string.Empty);
+                    CommonDialog errDlg = new CommonDialog(viewId, logManager, NotifyResultTypes.SensorError, string.Empty);
                     errDlg.ShowDialog();
                     return ConstValue.C_DATA_GET_ERROR;
                 }
                 if (!GetMessage(command))
                 {
-                    CommonDialog errDlg = new CommonDialog(getViewIds, logManager, NotifyResultTypes.SensorError, string.Empty);
+                    CommonDialog errDlg = new CommonDialog(viewId, logManager, NotifyResultTypes.SensorError, string.Empty);
                     errDlg.ShowDialog();
                     return ConstValue.C_DATA_GET_ERROR;
                 }
@@ -531,9 +529,8 @@ namespace SSMSettingTool.Manager
                 {
                     if (progressUpate != null) progressUpate.Invoke(60);
 
-                    string checkApNumLength = String.IsNullOrEmpty(paramValue) ? "" : paramValue.Substring(0, 2);
                     int apNum = 0;
-                    int.TryParse(checkApNumLength, out apNum);
+                    int.TryParse(String.IsNullOrEmpty(paramValue) ? "" : paramValue.Substring(0, 2), out apNum);
 
                     int apMax = 0;
                     int.TryParse(System.Configuration.ConfigurationSettings.AppSettings[KeyAPMax], out apMax);
@@ -559,7 +556,7 @@ namespace SSMSettingTool.Manager
                         string bssid = dataSearch.Substring(12, 12);
                         string ssid = dataSearch.Substring(24, 32).Replace("\0", string.Empty);
 
-                        if (mode != "00" && mode != "01")
+                        if (mode != ConstValue.C_SSID_MODE00 && mode != ConstValue.C_SSID_MODE01)
                         {
                             DisplayDataErrorDialog(string.Format("センサから正しいSSID検索実行結果が取得できませんでした(Mode異常)。センサ情報が表示できません。取得値：{0}", string.IsNullOrEmpty(paramValue) ? "" : paramValue));
                             return ConstValue.C_READ_DATA_ERROR;
@@ -572,7 +569,7 @@ namespace SSMSettingTool.Manager
                         }
                         else
                         {
-                            if (int.Parse(channel) < 1 || int.Parse(channel) > 13)
+                            if (int.Parse(channel) < ConstValue.C_SSID_CHANNEL_MIN || int.Parse(channel) > ConstValue.C_SSID_CHANNEL_MAX)
                             {
                                 DisplayDataErrorDialog(string.Format("センサから正しいSSID検索実行結果が取得できませんでした(Channel異常)。センサ情報が表示できません。取得値：{0}", string.IsNullOrEmpty(paramValue) ? "" : paramValue));
                                 return ConstValue.C_READ_DATA_ERROR;
@@ -586,7 +583,7 @@ namespace SSMSettingTool.Manager
                         }
                         else
                         {
-                            if (int.Parse(rssi) < 0 || int.Parse(rssi) > 90)
+                            if (int.Parse(rssi) < ConstValue.C_SSID_RSSI_MIN || int.Parse(rssi) > ConstValue.C_SSID_RSSI_MAX)
                             {
                                 DisplayDataErrorDialog(string.Format("センサから正しいSSID検索実行結果が取得できませんでした(Rssi異常)。センサ情報が表示できません。取得値：{0}", string.IsNullOrEmpty(paramValue) ? "" : paramValue));
                                 return ConstValue.C_READ_DATA_ERROR;
@@ -600,19 +597,19 @@ namespace SSMSettingTool.Manager
                         }
                         else
                         {
-                            if (int.Parse(datarate) < 10 || int.Parse(datarate) > 540)
+                            if (int.Parse(datarate) < ConstValue.C_SSID_RATE_MIN || int.Parse(datarate) > ConstValue.C_SSID_RATE_MAX)
                             {
                                 DisplayDataErrorDialog(string.Format("センサから正しいSSID検索実行結果が取得できませんでした(datarate異常)。センサ情報が表示できません。取得値：{0}", string.IsNullOrEmpty(paramValue) ? "" : paramValue));
                                 return ConstValue.C_READ_DATA_ERROR;
                             }
                         }
 
-                        if (enc_auth_mode != "00"
-                            && enc_auth_mode != "01"
-                            && enc_auth_mode != "02"
-                            && enc_auth_mode != "03"
-                            && enc_auth_mode != "04"
-                            && enc_auth_mode != "05")
+                        if (enc_auth_mode != ConstValue.C_SSID_AUTH_MODE00
+                            && enc_auth_mode != ConstValue.C_SSID_AUTH_MODE01
+                            && enc_auth_mode != ConstValue.C_SSID_AUTH_MODE02
+                            && enc_auth_mode != ConstValue.C_SSID_AUTH_MODE03
+                            && enc_auth_mode != ConstValue.C_SSID_AUTH_MODE04
+                            && enc_auth_mode != ConstValue.C_SSID_AUTH_MODE05)
                         {
                             DisplayDataErrorDialog(string.Format("センサから正しいSSID検索実行結果が取得できませんでした(enc_auth_mode異常)。センサ情報が表示できません。取得値：{0}", string.IsNullOrEmpty(paramValue) ? "" : paramValue));
                             return ConstValue.C_READ_DATA_ERROR;
@@ -643,24 +640,20 @@ namespace SSMSettingTool.Manager
                 }
                 else if (command == ConstValue.OpConnectWireless)
                 {
-                    this.resultConnect = String.IsNullOrEmpty(paramValue) ? "" : paramValue.Substring(0, 2);
+                    this.resultConnect = String.IsNullOrEmpty(paramValue) ? "" : paramValue.Substring(0, ConstValue.C_CONNECT_TEST_LENGTH);
                 }
                 else if (command == ConstValue.OpCurrentMeasurement)
                 {
                     #region 16 -- current measurement
                     bool checkFlag = true;
 
-                    byte[] currentAmperL1 = utilityTools.HexStringToBytes(paramValue.Substring(0, 8));
-                    float resultL1 = BitConverter.ToSingle(currentAmperL1, 0);
+                    float resultL1 = BitConverter.ToSingle(utilityTools.HexStringToBytes(paramValue.Substring(0, 8)), 0);
 
-                    byte[] currentAmperL2 = utilityTools.HexStringToBytes(paramValue.Substring(8, 8));
-                    float resultL2 = BitConverter.ToSingle(currentAmperL2, 0);
+                    float resultL2 = BitConverter.ToSingle(utilityTools.HexStringToBytes(paramValue.Substring(8, 8)), 0);
 
-                    byte[] currentAmperU = utilityTools.HexStringToBytes(paramValue.Substring(16, 8));
-                    float resultU = BitConverter.ToSingle(currentAmperU, 0);
+                    float resultU = BitConverter.ToSingle(utilityTools.HexStringToBytes(paramValue.Substring(16, 8)), 0);
 
-                    byte[] currentAmperM = utilityTools.HexStringToBytes(paramValue.Substring(24, 8));
-                    float resultM = BitConverter.ToSingle(currentAmperM, 0);
+                    float resultM = BitConverter.ToSingle(utilityTools.HexStringToBytes(paramValue.Substring(24, 8)), 0);
 
 
                     if ((paramValue.Substring(32, 1) != ConstValue.C_HIGHLIGHT && paramValue.Substring(32, 1) != ConstValue.C_NOT_HIGHLIGHT)
@@ -684,7 +677,7 @@ namespace SSMSettingTool.Manager
                         this.currentWarningM = paramValue.Substring(35, 1);
 
                         float notDeterminedValue;
-                        float.TryParse(System.Configuration.ConfigurationSettings.AppSettings[NotDeterminedValue], out notDeterminedValue);
+                        float.TryParse(System.Configuration.ConfigurationSettings.AppSettings[KeyNotDeterminedValue], out notDeterminedValue);
 
                         if ((paramValue.Substring(36, 2) == ConstValue.C_CURRENT_WMESSAGE_21
                             || paramValue.Substring(38, 2) == ConstValue.C_CURRENT_WMESSAGE_21)
@@ -754,14 +747,14 @@ namespace SSMSettingTool.Manager
                         if (this.MeasurementType == ConstValue.C_MEASURE_TYPE_CONNECT_END)
                         {
                             float kaidenAmpere = 0f;
-                            float kaidenAmpere1 = 0f;
+                            float uridenAmpere = 0f;
                             if (this.AmpereL1 > 0) kaidenAmpere += this.AmpereL1;
                             if (this.AmpereL2 > 0) kaidenAmpere += this.AmpereL2;
                             this.Kaiden = kaidenAmpere * ConstValue.C_FIX_VOLTAGE;
 
-                            if (this.AmpereL1 < 0) kaidenAmpere1 += this.AmpereL1 * -1;
-                            if (this.AmpereL2 < 0) kaidenAmpere1 += this.AmpereL2 * -1;
-                            this.Uriden = kaidenAmpere1 * ConstValue.C_FIX_VOLTAGE;
+                            if (this.AmpereL1 < 0) uridenAmpere += this.AmpereL1 * -1;
+                            if (this.AmpereL2 < 0) uridenAmpere += this.AmpereL2 * -1;
+                            this.Uriden = uridenAmpere * ConstValue.C_FIX_VOLTAGE;
 
                             this.Hatsuden = (this.AmpereU + this.AmpereM) * ConstValue.C_FIX_VOLTAGE;
                             this.Syouhi = this.Hatsuden + this.Kaiden - this.Uriden;
@@ -770,7 +763,7 @@ namespace SSMSettingTool.Manager
                         {
                             float kaidenKounyuu = 0f;
                             float kaidenAmpere = 0f;
-                            float kaidenAmpere1 = 0f;
+                            float uridenAmpere = 0f;
                             kaidenKounyuu = this.AmpereL1 - this.AmpereU;
                             if (kaidenKounyuu > 0) kaidenAmpere += kaidenKounyuu;
                             kaidenKounyuu = this.AmpereL2 - this.AmpereM;
@@ -778,10 +771,10 @@ namespace SSMSettingTool.Manager
                             this.Kaiden = kaidenAmpere * ConstValue.C_FIX_VOLTAGE;
 
                             kaidenKounyuu = this.AmpereL1 - this.AmpereU;
-                            if (kaidenKounyuu < 0) kaidenAmpere1 += kaidenKounyuu * -1;
+                            if (kaidenKounyuu < 0) uridenAmpere += kaidenKounyuu * -1;
                             kaidenKounyuu = this.AmpereL2 - this.AmpereM;
-                            if (kaidenKounyuu < 0) kaidenAmpere1 += kaidenKounyuu * -1;
-                            this.Uriden = kaidenAmpere1 * ConstValue.C_FIX_VOLTAGE;
+                            if (kaidenKounyuu < 0) uridenAmpere += kaidenKounyuu * -1;
+                            this.Uriden = uridenAmpere * ConstValue.C_FIX_VOLTAGE;
 
                             this.Hatsuden = (this.AmpereU + this.AmpereM) * ConstValue.C_FIX_VOLTAGE;
                             this.Syouhi = this.Hatsuden + this.Kaiden - this.Uriden;
@@ -796,7 +789,7 @@ namespace SSMSettingTool.Manager
                     }
                     else
                     {
-                        CommonDialog errDlg = new CommonDialog(getViewIds, logManager, NotifyResultTypes.SensorDataError, string.Empty);
+                        CommonDialog errDlg = new CommonDialog(viewId, logManager, NotifyResultTypes.SensorDataError, string.Empty);
                         errDlg.ShowDialog();
                         logManager.WriteLog(TraceLevel.Error, LogTypes.Response, string.Format("センサから正しい現在電流値が取得できませんでした。センサ情報が表示できません。取得値：{0}", paramValue), false);
                         return ConstValue.C_READ_DATA_ERROR;
@@ -946,7 +939,7 @@ namespace SSMSettingTool.Manager
             int.TryParse(System.Configuration.ConfigurationSettings.AppSettings[KeyRetryMax], out retryNo);
 
             string rp = "";
-            string ss = "";
+            string receivedText = "";
             string hex = "";
 
             double roopTimes = 1;
@@ -964,26 +957,26 @@ namespace SSMSettingTool.Manager
                 {
                     if (sensorCommunicator.HIDGetMessage(command, roopTimes))
                     {
-                        ss = Encoding.Default.GetString(sensorCommunicator.ReceiveData);
+                        receivedText = Encoding.Default.GetString(sensorCommunicator.ReceiveData);
                         hex = utilityTools.ToHexString(sensorCommunicator.ReceiveData);
 
                         ////fixed receive header
-                        string errorType = CheckReceiveDataHeader(ss, roopTimes);
+                        string errorType = CheckReceiveDataHeader(receivedText, roopTimes);
                         if (string.Empty != errorType)
                         {
-                            logManager.WriteLog(TraceLevel.Error, LogTypes.Response, string.Format("{0} レスポンスデータ：{1}", ss, errorType), false);
+                            logManager.WriteLog(TraceLevel.Error, LogTypes.Response, string.Format("{0} レスポンスデータ：{1}", receivedText, errorType), false);
                             return false;
                         }
 
                         if (responseCode == "")
                         {
-                            responseCode = ss.Substring(6, 4);
-                            rp = ss.Substring(2, 4);
-                            paramValue += utilityTools.MidB(ss, 11, ss[1] - 8);
-                            paramValueHex += utilityTools.MidB(hex, 21, ss[1] * 2 - 16);
+                            responseCode = receivedText.Substring(6, 4);
+                            rp = receivedText.Substring(2, 4);
+                            paramValue += utilityTools.MidB(receivedText, 11, receivedText[1] - 8);
+                            paramValueHex += utilityTools.MidB(hex, 21, receivedText[1] * 2 - 16);
                             if (responseCode == ConstValue.RpNormal)
                             {
-                                if (ss[1] == ConstValue.C_RESPONSE_MAX_LENGTH)
+                                if (receivedText[1] == ConstValue.C_RESPONSE_MAX_LENGTH)
                                 {
                                     if (command == ConstValue.ReadWirelessSecurity)
                                     {
@@ -994,7 +987,7 @@ namespace SSMSettingTool.Manager
                                         if (utilityTools.IsNumeric(paramValue.Substring(0, 2)))
                                         {
 
-                                            roopTimes = Math.Ceiling((2.0 + 56 * double.Parse(paramValue.Substring(0, 2)) - 54.0) / 62.0 + 1.0);
+                                            roopTimes = Math.Ceiling((2.0 + ConstValue.C_SSID_SCAN_LENGTH2 * double.Parse(paramValue.Substring(0, 2)) - 54.0) / 62.0 + 1.0);
                                         }
                                         else
                                         {
@@ -1018,8 +1011,8 @@ namespace SSMSettingTool.Manager
                         }
                         else
                         {
-                            paramValue += ss.Substring(2, (int)ss[1]);
-                            paramValueHex += hex.Substring(4, ss[1] * 2);
+                            paramValue += receivedText.Substring(2, receivedText[1]);
+                            paramValueHex += hex.Substring(4, receivedText[1] * 2);
                         }
                         if (roopTimes == 2)
                         {
@@ -1049,7 +1042,7 @@ namespace SSMSettingTool.Manager
                             }
                         }
 
-                        if (paramValue.Length >= ss[1] - 8)
+                        if (paramValue.Length >= receivedText[1] - 8)
                         {
                             if (rt >= roopTimes)
                             {
@@ -1087,7 +1080,7 @@ namespace SSMSettingTool.Manager
             }
             else
             {
-                logManager.WriteLog(TraceLevel.Error, LogTypes.Response, string.Format("コマンド：{0}, レスポンスコード：{1}", ss.Substring(2, 4), responseCode), false);
+                logManager.WriteLog(TraceLevel.Error, LogTypes.Response, string.Format("コマンド：{0}, レスポンスコード：{1}", receivedText.Substring(2, 4), responseCode), false);
                 logManager.WriteLog(TraceLevel.Error, LogTypes.Response, string.Format("受信データ：{0}", command == ConstValue.ReadWirelessSecurity ? MaskSecurityData(paramValue, 34) : (paramValue == null ? string.Empty : paramValue)), false);
                 return false;
             }
@@ -1231,14 +1224,14 @@ namespace SSMSettingTool.Manager
 
         private void DisplayErrorDialog(string msg)
         {
-            CommonDialog notifyDlg = new CommonDialog(getViewIds, logManager, NotifyResultTypes.SensorError, string.Empty);
+            CommonDialog notifyDlg = new CommonDialog(viewId, logManager, NotifyResultTypes.SensorError, string.Empty);
             notifyDlg.ShowDialog();
             logManager.WriteLog(TraceLevel.Error, LogTypes.Response, msg, false);
         }
 
         private void DisplayDataErrorDialog(string msg)
         {
-            CommonDialog notifyDlg = new CommonDialog(getViewIds, logManager, NotifyResultTypes.SensorDataError, string.Empty);
+            CommonDialog notifyDlg = new CommonDialog(viewId, logManager, NotifyResultTypes.SensorDataError, string.Empty);
             notifyDlg.ShowDialog();
             logManager.WriteLog(TraceLevel.Error, LogTypes.Response, msg, false);
         }
@@ -1303,7 +1296,7 @@ namespace SSMSettingTool.Manager
              cmd == ConstValue.OpTransitionFUp ||
              cmd == ConstValue.OpTransitionFUpW)
             {
-                string ret = String.IsNullOrEmpty(paramValue) ? "" : paramValue.Substring(0, 2);
+                string ret = String.IsNullOrEmpty(paramValue) ? "" : paramValue.Substring(0, ConstValue.C_COMMAND_RESULT_LENGTH);
                 if (ret == ConstValue.C_COMMAND_RESULT_OK) return true;
                 else return false;
             }

@@ -197,8 +197,8 @@ namespace SSMSettingTool.Utility
         public static readonly Int32 C_SSID_RSSI_MIN = 0;                                    // 属性n件目の受信信号強度  (0～90dBm)
         public static readonly Int32 C_SSID_RSSI_MAX = 90;                                // 属性n件目の受信信号強度  (0～90dBm)
 
-        public static readonly Int32 C_SSID_RATE_MIN = 10;                                    // 属性n件目の最大回線速度  (C_SSID_RATE_MIN～C_SSID_RATE_MAXMbps)
-        public static readonly Int32 C_SSID_RATE_MAX = 540;                                // 属性n件目の最大回線速度  (C_SSID_RATE_MIN～C_SSID_RATE_MAXMbps)
+        public static readonly Int32 C_SSID_RATE_MIN = 10;                                    // 属性n件目の最大回線速度  (1～54Mbps)
+        public static readonly Int32 C_SSID_RATE_MAX = 540;                                // 属性n件目の最大回線速度  (1～54Mbps)
 
         public static readonly String C_SSID_AUTH_MODE00 = "00";                         //アクセスポイントの暗号化モードと認証タイプが、暗号化無し（Open）の場合
         public static readonly String C_SSID_AUTH_MODE01 = "01";                         //アクセスポイントの暗号化モードと認証タイプが、WEP 無線（Open）の場合

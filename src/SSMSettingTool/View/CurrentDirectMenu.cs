@@ -49,7 +49,7 @@ namespace SSMSettingTool.View
         private const string KeyUnitGenerate = "GenerateUnit";
         //以下追加ここまで
 
-        /// <summary>測定確認Swthreadクラス</summary>
+        /// <summary>測定確認スレッド</summary>
         private Thread workerThread;
         /// <summary>ビューラベル</summary>
         private Label OperationLabel;
@@ -447,10 +447,9 @@ namespace SSMSettingTool.View
                 return ;
             }
 
-            float value, inverted;
+            float value;
             float.TryParse(reverseTarget.Text, out value);
-            inverted = -value;
-            reverseTarget.Text = string.Format("{0:f2}", inverted);
+            reverseTarget.Text = string.Format("{0:f2}", -value);
             // 再描画を行う
             reverseTarget.Update();
         }
