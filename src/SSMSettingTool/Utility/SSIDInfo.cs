@@ -54,8 +54,7 @@ namespace SSMSettingTool.Utility
                 else
                 {
                     //SSID名に"\0"が含まれている場合は除去
-                    string removeStr = ssid.Replace("\0", string.Empty);
-                    return removeStr;
+                    return ssid.Replace("\0", string.Empty);
                 }
             }
 
@@ -194,14 +193,13 @@ namespace SSMSettingTool.Utility
         /// <returns></returns>
         public System.Collections.Generic.List<string> GetSSIDInfo()
         {
-            List<string> strList = new List<string>()
+            return new List<string>()
             {
                 this.SSID,
                 this.Ch,
                 this.RSSI,
                 this.BaudRate
             };
-            return strList;
         }
     }
 }

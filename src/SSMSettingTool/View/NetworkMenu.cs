@@ -583,49 +583,49 @@ namespace SSMSettingTool.View
             }
 
             // センサーへの指示文字列の作成
-            string str = "";
+            string networkData = "";
 
             if (this.IsWPS())
             {
                 // WPSによる設定
-                str = ConstValue.C_WPS_SETTING;
+                networkData = ConstValue.C_WPS_SETTING;
             }
             else
             {
                 // 手動設定
-                str = ConstValue.C_MANUAL_SETTING;
+                networkData = ConstValue.C_MANUAL_SETTING;
             }
 
             // DHCPの指示部分
             if (this.AutoIPRadioButton.Checked)
             {
-                str += ConstValue.C_VALID_DHCP;
+                networkData += ConstValue.C_VALID_DHCP;
             }
             else
             {
-                str += ConstValue.C_INVALID_DHCP;
+                networkData += ConstValue.C_INVALID_DHCP;
             }
 
             // IPアドレス指示部分
-            str += IPAddressTextBox.IpTextZeroPadding;
-            str += SubNetMaskTextBox.IpTextZeroPadding;
-            str += GatewayTextBox.IpTextZeroPadding;
+            networkData += IPAddressTextBox.IpTextZeroPadding;
+            networkData += SubNetMaskTextBox.IpTextZeroPadding;
+            networkData += GatewayTextBox.IpTextZeroPadding;
 
             // DNSの指示部分
             if (this.AutoDNSRadioButton.Checked)
             {
-                str += ConstValue.C_VALID_DNS;
+                networkData += ConstValue.C_VALID_DNS;
             }
             else
             {
-                str += ConstValue.C_INVALID_DNS;
+                networkData += ConstValue.C_INVALID_DNS;
             }
 
-            str += ManualDNSTextBox.IpTextZeroPadding;
+            networkData += ManualDNSTextBox.IpTextZeroPadding;
 
             // 書き込み命令送信
             if (SensorManager.SensorInstruct(ConstValue.C_COMMAND_WRITE, ConstValue.WriteNetwork,
-                                             str) == ConstValue.C_GET_NORMAL)
+                                             networkData) == ConstValue.C_GET_NORMAL)
             {
                 result = NotifyResultTypes.RegistSuccess;
             }

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using SSMSettingTool.Manager;
 using SSMSettingTool.Navigator;
 using SSMSettingTool.Utility;
-using WrapTimer = System.Timers.Timer;
 
 namespace SSMSettingTool.View
 {
@@ -413,21 +412,19 @@ namespace SSMSettingTool.View
             this.InputTypeComboBox.Items.Clear();
             for (int loop = 0; loop < 2; loop++)
             {
-                string InputTypeConf = ConfigurationSettings.AppSettings[WirelessMenu.KeyInputType + loop];
-                this.InputTypeComboBox.Items.Add(InputTypeConf);
+                this.InputTypeComboBox.Items.Add(ConfigurationSettings.AppSettings[WirelessMenu.KeyInputType + loop]);
             }
             this.InputTypeComboBox.SelectedIndex = 0;
             this.InputTypeComboBox.Update();
             InputTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 
-            int num = 0;
-            int.TryParse(ConfigurationSettings.AppSettings[WirelessMenu.KeyEncryptNum], out num);
+            int encryptTypeCount = 0;
+            int.TryParse(ConfigurationSettings.AppSettings[WirelessMenu.KeyEncryptNum], out encryptTypeCount);
 
             this.EncryptTypeComboBox.Items.Clear();
-            for (int loop = 0; loop < num; loop++)
+            for (int loop = 0; loop < encryptTypeCount; loop++)
             {
-                string EncryptConf = ConfigurationSettings.AppSettings[WirelessMenu.KeyEncryptType + loop];
-                this.EncryptTypeComboBox.Items.Add(EncryptConf);
+                this.EncryptTypeComboBox.Items.Add(ConfigurationSettings.AppSettings[WirelessMenu.KeyEncryptType + loop]);
             }
 
             if (this.SensorManager.SensorInstruct(ConstValue.C_COMMAND_READ, ConstValue.ReadWirelessSecurity, string.Empty) != ConstValue.C_GET_NORMAL)
@@ -663,22 +660,22 @@ namespace SSMSettingTool.View
             NotifyResultTypes eNotifyTypes;
 
             //SSID
-            string vendorProductData = "";
-            byte[] b = new byte[32];
+            string securityData = "";
+            byte[] ssidPadding = new byte[32];
             for (int i = 0; i < 32; i++)
             {
-               b[i] = ConstValue.C_COMPLETION_NULL;
+               ssidPadding[i] = ConstValue.C_COMPLETION_NULL;
             }
 
-            string rawData = SSIDInfoTextBox.Text + System.Text.Encoding.ASCII.GetString(b);
-            vendorProductData = rawData.Substring(0, 32);
+            string rawData = SSIDInfoTextBox.Text + System.Text.Encoding.ASCII.GetString(ssidPadding);
+            securityData = rawData.Substring(0, 32);
 
             //暗号化方式
-            int num = 0;
-            int.TryParse(ConfigurationSettings.AppSettings[WirelessMenu.KeyEncryptNum], out num);
+            int encryptTypeCount = 0;
+            int.TryParse(ConfigurationSettings.AppSettings[WirelessMenu.KeyEncryptNum], out encryptTypeCount);
 
             string encryptTypeCode = "  ";
-            for (int loop = 0; loop < num; loop++)
+            for (int loop = 0; loop < encryptTypeCount; loop++)
             {
                 string encryptConfKey = WirelessMenu.KeyEncryptType + loop.ToString();
                 if (EncryptTypeComboBox.Text.Equals(ConfigurationSettings.AppSettings[encryptConfKey]))
@@ -688,12 +685,12 @@ namespace SSMSettingTool.View
                     break;
                 }
             }
-            vendorProductData += encryptTypeCode;
+            securityData += encryptTypeCode;
             
 
             //暗号鍵
-            byte[] b2 = new byte[65];
-            byte[] b3 = new byte[64];
+            byte[] keyBytes = new byte[65];
+            byte[] passPhraseBytes = new byte[64];
 
             string value = "";
             value = PassPhraseTextBox.Text;
@@ -704,26 +701,25 @@ namespace SSMSettingTool.View
                     {
                         if (value.Length == 0)
                         {
-                            b2[i] = byte.Parse("0");
+                            keyBytes[i] = byte.Parse("0");
                         }
                         else if (!(value.Length < 64))
                         {
-                            b2[i] = byte.Parse("63");
+                            keyBytes[i] = byte.Parse("63");
                         }
                         else
                         {
-                            b2[i] = byte.Parse(value.Length.ToString());
+                            keyBytes[i] = byte.Parse(value.Length.ToString());
                         }
                     }
                     else
                     {
-                        b2[i] = ConstValue.C_COMPLETION_NULL;
+                        keyBytes[i] = ConstValue.C_COMPLETION_NULL;
                     }
                 }                
-                b3 = System.Text.Encoding.Default.GetBytes(value.Length >= 64 ? value.Substring(0, 63) : value); 
-                b3.CopyTo(b2, 1);
-                string b4 = System.Text.Encoding.Default.GetString(b2);
-                vendorProductData += b4.Substring(0, 64);
+                passPhraseBytes = System.Text.Encoding.Default.GetBytes(value.Length >= 64 ? value.Substring(0, 63) : value); 
+                passPhraseBytes.CopyTo(keyBytes, 1);
+                securityData += System.Text.Encoding.Default.GetString(keyBytes).Substring(0, 64);
             }
             else
             {
@@ -733,30 +729,29 @@ namespace SSMSettingTool.View
                     {
                         if (value.Length == 0)
                         {
-                            b2[i] = byte.Parse("0");
+                            keyBytes[i] = byte.Parse("0");
                         }
                         else if (!(value.Length < 64))
                         {
-                            b2[i] = byte.Parse("32");
+                            keyBytes[i] = byte.Parse("32");
                         }
                         else
                         {
-                            b2[i] = byte.Parse((value.Length / 2).ToString());
+                            keyBytes[i] = byte.Parse((value.Length / 2).ToString());
                         }
                     }
                     else
                     {
-                        b2[i] = ConstValue.C_COMPLETION_NULL;
+                        keyBytes[i] = ConstValue.C_COMPLETION_NULL;
                     }
                 }
-                b3 = System.Text.Encoding.Default.GetBytes(value.Length >= 64 ? value.Substring(0, 64) : value);
-                b3.CopyTo(b2, 1);
-                string b4 = System.Text.Encoding.Default.GetString(b2);
-                vendorProductData += b4.Substring(0, 65);
-                vendorProductData += "HEX";
+                passPhraseBytes = System.Text.Encoding.Default.GetBytes(value.Length >= 64 ? value.Substring(0, 64) : value);
+                passPhraseBytes.CopyTo(keyBytes, 1);
+                securityData += System.Text.Encoding.Default.GetString(keyBytes).Substring(0, 65);
+                securityData += "HEX";
             }
                         
-            if (this.SensorManager.SensorInstruct(ConstValue.C_COMMAND_WRITE, ConstValue.WriteWirelessSecurity, vendorProductData) == ConstValue.C_GET_NORMAL)
+            if (this.SensorManager.SensorInstruct(ConstValue.C_COMMAND_WRITE, ConstValue.WriteWirelessSecurity, securityData) == ConstValue.C_GET_NORMAL)
             {
                 eNotifyTypes = NotifyResultTypes.RegistSuccess;
             }
